@@ -1,0 +1,56 @@
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace MainUtils
+{
+    public static class IniFile
+    {
+        // PRIVATE
+        [DllImport("kernel32.dll", EntryPoint = "GetPrivateProfileString", CharSet = CharSet.Unicode, SetLastError = true)]
+        internal static extern uint GetPrivateProfileString(
+                string lpSection,
+                string lpKey,
+                string lpDefault,
+                string lpReturnedString,
+                uint nSize,
+                string lpFileName);
+
+        [DllImport("kernel32.dll", EntryPoint = "WritePrivateProfileStringW", ExactSpelling = true, CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+        internal static extern bool WritePrivateProfileString(
+          string lpSection,
+          string lpKey,
+          string lpValue,
+          string lpFileName);
+        
+        // INIFILE PROPERTIES AND METHODS
+        private static string _path = "";
+
+        public static string Path
+        { 
+            get => _path;
+            set
+            {
+                if (!File.Exists(value))
+                {
+                    File.WriteAllText(value, "",Encoding.Unicode);
+                }
+
+                _path = value;                
+            }
+        }
+        
+        public static int IniWriteValue(string Section, string Key, string Value, string p)
+        {
+            WritePrivateProfileString(Section, Key, Value, p);
+            int error = Marshal.GetLastWin32Error();
+            return error;
+        }
+
+        public static string IniReadValue(string Section, string Key)
+        {
+            StringBuilder sb = new StringBuilder(1023);
+            return sb.ToString();
+        }
+    }
+}
