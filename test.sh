@@ -1,0 +1,15 @@
+#!/bin/sh
+# Builds every part and runs all tests: starts Xvfb when there is no display, and stops what it
+# started, keeping the exit code of the tests.
+cd "$(dirname "$0")"
+dotnet build AlarmSuite.slnx || exit 1
+started=""
+if [ -z "$DISPLAY" ]; then
+  Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  started="$started $!"
+  export DISPLAY=:99
+fi
+dotnet test AlarmSuite.slnx --no-build
+rc=$?
+[ -n "$started" ] && kill $started
+exit $rc
