@@ -12,7 +12,7 @@ namespace MainUtils
                 string lpSection,
                 string lpKey,
                 string lpDefault,
-                string lpReturnedString,
+                StringBuilder lpReturnedString,
                 uint nSize,
                 string lpFileName);
 
@@ -50,6 +50,7 @@ namespace MainUtils
         public static string IniReadValue(string Section, string Key)
         {
             StringBuilder sb = new StringBuilder(1023);
+            GetPrivateProfileString(Section, Key, "", sb, (uint)sb.Capacity, Path);
             return sb.ToString();
         }
     }

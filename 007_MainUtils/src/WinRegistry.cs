@@ -171,7 +171,8 @@ namespace MainUtils
             {
                 string subkey = string.Format("Software\\Tortabex Electronics\\Database");
                 RegistryKey rk = Registry.CurrentUser.OpenSubKey(subkey,true);
-                if (rk == null) {
+                // CheckRegistryKeys has made the key already, so an empty one takes the defaults.
+                if (rk == null || rk.GetValue("host") == null) {
                     rk = Registry.CurrentUser.CreateSubKey(subkey);
                     rk.SetValue("host", "localhost");
                     rk.SetValue("user", "root");
