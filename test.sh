@@ -4,13 +4,15 @@
 cd "$(dirname "$0")"
 dotnet build AlarmSuite.slnx || exit 1
 cc -shared -fPIC -o stubs/libkernel32.so stubs/kernel32.c || exit 1
+cc -shared -fPIC -o stubs/libserial.so stubs/serial.c -ldl || exit 1
+cc -o stubs/gsm-modem stubs/gsm-modem.c || exit 1
 started=""
 if [ -z "$DISPLAY" ]; then
   Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
   started="$started $!"
   export DISPLAY=:99
 fi
-LD_PRELOAD=$PWD/stubs/libkernel32.so dotnet test AlarmSuite.slnx --no-build
+LD_PRELOAD="$PWD/stubs/libkernel32.so $PWD/stubs/libserial.so" dotnet test AlarmSuite.slnx --no-build
 rc=$?
 [ -n "$started" ] && kill $started
 exit $rc
