@@ -1,11 +1,12 @@
 #!/bin/sh
-# Builds every part and runs all tests: starts Xvfb when there is no display, and stops what it
-# started, keeping the exit code of the tests.
+# Builds every part and the native stand-ins and runs all tests: starts Xvfb when there is no
+# display and the guard database stand-in, and stops what it started, keeping the tests' exit code.
 cd "$(dirname "$0")"
 dotnet build AlarmSuite.slnx || exit 1
 cc -shared -fPIC -o stubs/libkernel32.so stubs/kernel32.c || exit 1
 cc -shared -fPIC -o stubs/libserial.so stubs/serial.c -ldl || exit 1
 cc -o stubs/gsm-modem stubs/gsm-modem.c || exit 1
+stubs/GuardSQL.bat || exit 1
 started=""
 if [ -z "$DISPLAY" ]; then
   Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
@@ -14,5 +15,6 @@ if [ -z "$DISPLAY" ]; then
 fi
 LD_PRELOAD="$PWD/stubs/libkernel32.so $PWD/stubs/libserial.so" dotnet test AlarmSuite.slnx --no-build
 rc=$?
+stubs/GuardSQLremove.bat
 [ -n "$started" ] && kill $started
 exit $rc

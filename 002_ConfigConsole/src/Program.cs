@@ -22,9 +22,9 @@ namespace ConfigConsole
             try
             {
                 proc.UseShellExecute = true;
-                proc.FileName = "GuardSQL.bat";
-                // The batch file name is relative, so it is resolved against the executable's own
-                // folder rather than the caller's current directory.
+                // The batch file is named by its full path in the executable's own folder, so it
+                // is found there rather than in the caller's current directory, and runs there.
+                proc.FileName = Path.Combine(guardSqlDir, "GuardSQL.bat");
                 proc.WorkingDirectory = guardSqlDir;
                 // "runas" only takes effect with UseShellExecute true; declining the elevation
                 // prompt makes Process.Start throw, which the catch below reports.

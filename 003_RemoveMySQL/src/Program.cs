@@ -29,7 +29,7 @@ namespace RemoveMySQL
 
                 
                 proc.UseShellExecute = true;
-                proc.FileName = "GuardSQLremove.bat";
+                proc.FileName = System.IO.Path.Combine(guardSqlDir, "GuardSQLremove.bat");
                 proc.WorkingDirectory = guardSqlDir;
                 // The runas verb only works with shell execution, which is why UseShellExecute is
                 // set; a refused elevation prompt throws and reaches the catch.
