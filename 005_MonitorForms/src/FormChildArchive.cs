@@ -12,6 +12,7 @@ using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using MySql.Data.MySqlClient;
+using GarviRen;
 
 using Monitor.Forms.ChildForms;
 
@@ -494,7 +495,7 @@ namespace Monitor.Forms
 							
 							Row.DefaultCellStyle.BackColor = Color.FromArgb(taskGetColor.Result);
 							
-							if(rowData.id_signal.ToString().Contains(alarmRestSignals) &&
+							if(alarmRestSignals.Contains(rowData.id_signal.ToString()) &&
 							   rowData.alarm == 0 && play_alarm > 0)
 							{
 								Task<int> taskMesMessage = Task.Factory.StartNew(() => {
@@ -575,7 +576,7 @@ namespace Monitor.Forms
 						// Newest rows go on top.
 						this.objectsDataGridView.Rows.Insert(0, Row);
 						
-						if(rowData.id_signal.ToString().Contains(alarmRestSignals) &&
+						if(alarmRestSignals.Contains(rowData.id_signal.ToString()) &&
 						   rowData.alarm == 0 && play_alarm > 0 && rowData.is_react == 0 && play_alarm == 2 &&
 						   rowData.is_active == 1 && rowData.is_service == 0 && ID > 0 && react == "Manual") {
 							
@@ -796,7 +797,7 @@ namespace Monitor.Forms
 									
 									Row.DefaultCellStyle.BackColor = Color.FromArgb(taskGetColor.Result);
 									
-									if(rowData.id_signal.ToString().Contains(alarmRestSignals) &&
+									if(alarmRestSignals.Contains(rowData.id_signal.ToString()) &&
 									   rowData.alarm == 0 && play_alarm > 0) {
 										
 										Task<int> taskMesMessage = Task.Factory.StartNew(() => {
@@ -866,7 +867,7 @@ namespace Monitor.Forms
 								
 								this.objectsDataGridView.Rows.Insert(0, Row);
 								
-								if(rowData.id_signal.ToString().Contains(alarmRestSignals) &&
+								if(alarmRestSignals.Contains(rowData.id_signal.ToString()) &&
 								   rowData.alarm == 0 && play_alarm > 0 && rowData.is_react == 0 && play_alarm == 2 &&
 								   rowData.is_active == 1 && rowData.is_service == 0 && ID > 0 && react == "Manual") {
 									

@@ -83,12 +83,14 @@ namespace Monitor.Forms.ChildForms {
             resources.ApplyResources(this.PageRightBtn, "PageRightBtn");
             this.PageRightBtn.Name = "PageRightBtn";
             this.PageRightBtn.UseVisualStyleBackColor = true;
+            this.PageRightBtn.Click += new System.EventHandler(this.PageRightBtn_Click);
             // 
             // PageLeftBtn
             // 
             resources.ApplyResources(this.PageLeftBtn, "PageLeftBtn");
             this.PageLeftBtn.Name = "PageLeftBtn";
             this.PageLeftBtn.UseVisualStyleBackColor = true;
+            this.PageLeftBtn.Click += new System.EventHandler(this.PageLeftBtn_Click);
             // 
             // btnClose
             // 

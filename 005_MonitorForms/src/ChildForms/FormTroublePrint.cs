@@ -351,13 +351,13 @@ namespace Monitor.Forms.ChildForms {
                         if (-1 != lastIndex) {
                             // The page's bounds are stored under currentPage, so paging back or
                             // forward can reuse them. They are taken from the first and last row's
-                            // first cell.
+                            // trouble date (column 2, data_trouble).
                             processedPages.Add(new ProcessedPage {
                                 PageNumber = this.currentPage,
                                 StartDate = GenerateDBFriendlyDate(
-                                    gridTroubles.Rows[0].Cells[0].Value.ToString()),
+                                    gridTroubles.Rows[0].Cells[2].Value.ToString()),
                                 EndDate = GenerateDBFriendlyDate(
-                                    gridTroubles.Rows[lastIndex].Cells[0].Value.ToString()),
+                                    gridTroubles.Rows[lastIndex].Cells[2].Value.ToString()),
                             });
                         }
                     }
@@ -576,7 +576,7 @@ namespace Monitor.Forms.ChildForms {
 
         /// <summary>
         /// currentPage is zero-based and is shown plus one. A page not yet visited starts from the
-        /// last shown row's first cell and runs to the original end date.
+        /// last shown row's trouble date and runs to the original end date.
         /// </summary>
         private void PageRightBtn_Click(object sender, EventArgs e) {
             if (this.totalPages > this.currentPage) {
@@ -590,7 +590,7 @@ namespace Monitor.Forms.ChildForms {
                     int lastIndex = gridTroubles.Rows.Count - 1;
                     if (-1 != lastIndex) {
                         this.currentQueryStartDate = GenerateDBFriendlyDate(
-                                            gridTroubles.Rows[lastIndex].Cells[0].Value.ToString());
+                                            gridTroubles.Rows[lastIndex].Cells[2].Value.ToString());
                         this.currentQueryEndDate = this.originalQueryEndDate;
                         GetTroubles();
                     }

@@ -1,0 +1,320 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FormControls;
+using Microsoft.Win32;
+using Monitor.Forms;
+using Xunit;
+
+namespace SuiteTests
+{
+    /// <summary>
+    /// The Monitor's main window on its own UI thread, against the guard database stand-in that
+    /// test.sh starts, with the reaction set to Manual.
+    /// </summary>
+    public class MonitorFixture : IDisposable
+    {
+        public const string RegistryRoot = "HKEY_CURRENT_USER\\Software\\Tortabex Electronics";
+        public MonitoMainForm Main;
+
+        public MonitorFixture()
+        {
+            Registry.SetValue(RegistryRoot, "Reaction", "Manual");
+            ManualResetEvent loaded = new ManualResetEvent(false);
+            Thread ui = new Thread(() =>
+            {
+                Main = new MonitoMainForm();
+                Main.Load += (s, e) => loaded.Set();
+                Application.Run(Main);
+            });
+            ui.IsBackground = true;
+            ui.Start();
+            loaded.WaitOne();
+            // The archive window replays the last signals at its start; the tests begin after that,
+            // with an empty grid.
+            WaitFor(() => Field<long>(Main.frmArchive, "lastArchiveID") != -1 && Main.frmArchive.timerChekArchive.Enabled);
+            Ui(() => Main.frmArchive.ClearGrid());
+        }
+
+        public T Ui<T>(Func<T> f)
+        {
+            return (T)Main.Invoke(f);
+        }
+
+        public void Ui(Action a)
+        {
+            Main.Invoke(a);
+        }
+
+        public bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                if (Ui(condition)) return true;
+                Thread.Sleep(100);
+            }
+            return false;
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        public static void Call(object o, string name)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
+        }
+
+        public void Dispose()
+        {
+            Registry.SetValue(RegistryRoot, "Reaction", "Auto");
+            Ui(() => Application.ExitThread());
+        }
+    }
+
+    /// <summary>Test data in the guard database; values go in as parameters @p0, @p1, ...</summary>
+    public static class GuardData
+    {
+        public static string Archive { get { return string.Format("archiv_{0:yyyyMM}", DateTime.Now); } }
+
+        public static long Sql(string sql, params object[] values)
+        {
+            using (var conn = new MySql.Data.MySqlClient.MySqlConnection(DatabaseHelper.GetConnString()))
+            using (var cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                conn.Open();
+                cmd.ExecuteNonQuery();
+                return cmd.LastInsertedId;
+            }
+        }
+
+        public static object Value(string sql, params object[] values)
+        {
+            using (var conn = new MySql.Data.MySqlClient.MySqlConnection(DatabaseHelper.GetConnString()))
+            using (var cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, conn))
+            {
+                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                conn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>A fresh object with this number (an earlier run's one is removed).</summary>
+        public static uint NewObject(string num, string name, string schedule = null)
+        {
+            DatabaseHelper.checkMonthTable(out string err);
+            Sql("DELETE FROM objects WHERE num = @p0", num);
+            return (uint)Sql("INSERT INTO objects (num, name, is_schedule, schedule) VALUES (@p0, @p1, @p2, @p3)",
+                num, name, schedule == null ? 0 : 1, schedule);
+        }
+
+        public static long Signal(string num, long idMsg, int sig, int alarm, int status, string message)
+        {
+            return Sql("INSERT INTO " + Archive + " (msg_time, num, id_msg, id_sig, alarm, status, message) VALUES (NOW(), @p0, @p1, @p2, @p3, @p4, @p5)",
+                num, idMsg, sig, alarm, status, message);
+        }
+
+        public static void Bump()
+        {
+            Sql("UPDATE events SET Archiv = Archiv + 1");
+        }
+    }
+
+    public class DatabaseHelperTests
+    {
+        [Fact]
+        public void GetSignalsReturnsTheRowsAfterTheIdOldestFirst()
+        {
+            uint obj = GuardData.NewObject("T700", "Bank");
+            long first = GuardData.Signal("T700", 0, 1, 1, 48, "first");
+            long second = GuardData.Signal("T700", 0, 2, 1, 64, "second");
+            long third = GuardData.Signal("T799", 0, 11, 0, 5, "unknown");
+
+            List<DatabaseHelper.GetArchiveData> rows = DatabaseHelper.GetSignals((ulong)first);
+            Assert.Equal(new[] { second, third }, rows.Where(r => r.id <= third).Select(r => r.id));
+            Assert.DoesNotContain(rows, r => r.id <= first);
+
+            DatabaseHelper.GetArchiveData known = rows.First(r => r.id == second);
+            Assert.Equal(obj, known.id_object);
+            Assert.Equal("Bank", known.name);
+            Assert.Equal("", known.schedule);
+            Assert.Equal(2, known.play_alarm);
+            Assert.Matches(@"^\d\d\.\d\d\.\d{4} \d\d:\d\d:\d\d$", known.date);
+            Assert.Equal(0u, rows.First(r => r.id == third).id_object);
+        }
+    }
+
+    public class MonitorTests : IClassFixture<MonitorFixture>
+    {
+        readonly MonitorFixture f;
+
+        public MonitorTests(MonitorFixture fixture)
+        {
+            f = fixture;
+        }
+
+        DataGridView Archive { get { return MonitorFixture.Field<DataGridView>(f.Main.frmArchive, "objectsDataGridView"); } }
+        DataGridView States { get { return MonitorFixture.Field<DataGridView>(f.Main.frmAlarmStates, "objectsStates"); } }
+
+        static List<string> Column(DataGridView grid, int column)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
+        }
+
+        ButtonPanel[] Panels(uint obj)
+        {
+            return f.Ui(() => f.Main.frmAlarmPanel.Controls.Find(obj.ToString(), true).OfType<ButtonPanel>().ToArray());
+        }
+
+        [Fact]
+        public void TheArchiveShowsNewSignalsAndRaisesAlarms()
+        {
+            uint obj = GuardData.NewObject("T701", "Pharmacy");
+            long sia = GuardData.Sql("INSERT INTO messages (id_sig, id_obj, is_sia, sia1, sia3) VALUES (1, @p0, 1, 'BA', 'BR')", obj);
+            long cid = GuardData.Sql("INSERT INTO messages (id_sig, id_obj, is_cid) VALUES (11, @p0, 1)", obj);
+            GuardData.Signal("T701", sia, 1, 1, 130, "t701 burglary");
+            GuardData.Signal("T701", cid, 11, 1, 602, "t701 test");
+            GuardData.Signal("T701", 0, 11, 0, 10, "t701 plain");
+            GuardData.Bump();
+
+            Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t701 plain")));
+            f.Ui(() =>
+            {
+                List<string> messages = Column(Archive, 4);
+                int top = messages.IndexOf("t701 plain");
+                Assert.Equal(new[] { "t701 plain", "t701 test", "t701 burglary" }, messages.Skip(top).Take(3));
+                Assert.Equal(new[] { "0A", "602", "BA" }, Column(Archive, 7).Skip(top).Take(3));
+                Assert.Equal("T701 - Pharmacy", Column(Archive, 3)[top]);
+                Assert.Contains(obj.ToString(), Column(States, 0));
+            });
+            Assert.Single(Panels(obj));
+
+            GuardData.Signal("T701", 0, 17, 1, 0, "t701 out of schedule");
+            GuardData.Signal("T701", sia, 1, 0, 130, "t701 burglary restore");
+            GuardData.Bump();
+
+            Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t701 burglary restore")));
+            f.Ui(() =>
+            {
+                Assert.Equal("BR", Column(Archive, 7)[Column(Archive, 4).IndexOf("t701 burglary restore")]);
+                Assert.DoesNotContain(obj.ToString(), Column(States, 0));
+            });
+            ButtonPanel panel = Assert.Single(Panels(obj));
+            // The restore of an alarm whose message is no longer flagged reaches the panel too.
+            Assert.Equal(new[] { "t701 burglary", "t701 out of schedule", "t701 burglary restore" }, f.Ui(() => panel.ValueSignalsInfo.Select(s => s.msg).ToArray()));
+            Assert.Equal("t701 burglary restore", f.Ui(() => panel.Value.message));
+            Assert.True(f.Ui(() => panel.AlarmState));
+        }
+
+        [Fact]
+        public void TheNumberFilterShowsOnlyThatObject()
+        {
+            GuardData.NewObject("T702", "Shop");
+            GuardData.NewObject("T703", "Cafe");
+            f.Ui(() =>
+            {
+                f.Main.menuFilter.Checked = true;
+                f.Main.toolStripNumber.Text = "T702";
+                f.Main.frmArchive.ClearGrid();
+            });
+            try
+            {
+                GuardData.Signal("T703", 0, 11, 1, 5, "t703 test");
+                GuardData.Signal("T702", 0, 11, 1, 5, "t702 test");
+                GuardData.Bump();
+                Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t702 test")));
+                Assert.DoesNotContain("t703 test", f.Ui(() => Column(Archive, 4)));
+            }
+            finally
+            {
+                f.Ui(() =>
+                {
+                    f.Main.menuFilter.Checked = false;
+                    f.Main.toolStripNumber.Text = "";
+                });
+            }
+        }
+
+        [Fact]
+        public void AnOpeningOutsideTheWorkingHoursRaisesTheAlarmPanel()
+        {
+            string closedAllDay = "{" + string.Join(",", new[] { "mon", "tue", "wed", "thu", "fri", "sat", "sun" }
+                .Select(d => "\"" + d + "_from\":\"00:00\",\"" + d + "_to\":\"00:00\"")) + "}";
+            uint outside = GuardData.NewObject("T704", "Office", closedAllDay);
+            uint plain = GuardData.NewObject("T705", "Store");
+            GuardData.Signal("T705", 0, 9, 1, 0, "t705 open");
+            GuardData.Signal("T704", 0, 9, 1, 0, "t704 open");
+            GuardData.Bump();
+
+            Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t704 open")));
+            Assert.Single(Panels(outside));
+            Assert.Empty(Panels(plain));
+        }
+
+        [Fact]
+        public void AnAlarmStateButtonListsTheObjectsInAlarmForItsSignals()
+        {
+            uint fire = GuardData.NewObject("T706", "Bakery");
+            uint burglary = GuardData.NewObject("T707", "Garage");
+            GuardData.Sql("INSERT INTO messages (id_sig, id_obj, flag, time_al) VALUES (2, @p0, 1, NOW()), (1, @p1, 1, NOW()), (2, @p1, 0, NULL)", fire, burglary);
+
+            f.Ui(() => MonitorFixture.Call(f.Main.frmAlarmStates, "btnFire_Click"));
+            List<string> ids = f.Ui(() => Column(States, 0));
+            Assert.Contains(fire.ToString(), ids);
+            Assert.DoesNotContain(burglary.ToString(), ids);
+            Assert.Contains("T706 - Bakery", f.Ui(() => Column(States, 3)));
+        }
+
+        FormReactions OpenReaction(ButtonPanel panel)
+        {
+            return f.Ui(() =>
+            {
+                FormReactions form = new FormReactions(f.Main, panel);
+                form.Show();
+                return form;
+            });
+        }
+
+        void Save(FormReactions form, string reason, string note, bool finished = false)
+        {
+            f.Ui(() =>
+            {
+                MonitorFixture.Field<TextBox>(form, "textReason").Text = reason;
+                MonitorFixture.Field<TextBox>(form, "textNote").Text = note;
+                MonitorFixture.Field<TextBox>(form, "textPatrol").Text = "Car 7";
+                MonitorFixture.Field<CheckBox>(form, "cbNoteFinished").Checked = finished;
+                MonitorFixture.Call(form, "btnClose_Click");
+            });
+        }
+
+        [Fact]
+        public void AReactionNoteIsSavedLoadedUpdatedAndFinishesTheAlarm()
+        {
+            GuardData.NewObject("T708", "School");
+            long alarm = GuardData.Signal("T708", 0, 1, 1, 48, "t708 burglary");
+            long other = GuardData.Signal("T708", 0, 1, 1, 48, "t708 burglary 2");
+            ButtonPanel panel = f.Ui(() => new ButtonPanel { Value = new ButtonPanel.GetArchiveData { id = (ulong)alarm, num = "T708", date = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") } });
+            ButtonPanel otherPanel = f.Ui(() => new ButtonPanel { Value = new ButtonPanel.GetArchiveData { id = (ulong)other, num = "T708", date = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") } });
+
+            Save(OpenReaction(otherPanel), "", "no reason given", true);
+            Save(OpenReaction(otherPanel), "reason only", "", true);
+            Assert.Equal(0L, Convert.ToInt64(GuardData.Value("SELECT COUNT(*) FROM notes WHERE note_id = @p0", other)));
+
+            Save(OpenReaction(panel), "False alarm", "It's the cat");
+            FormReactions second = OpenReaction(panel);
+            Assert.Equal("It's the cat", f.Ui(() => MonitorFixture.Field<TextBox>(second, "textNote").Text));
+            Save(second, "False alarm", "The cat again", true);
+
+            Assert.Equal(1L, Convert.ToInt64(GuardData.Value("SELECT COUNT(*) FROM notes WHERE note_id = @p0", alarm)));
+            Assert.Equal("The cat again", GuardData.Value("SELECT note FROM notes WHERE note_id = @p0", alarm));
+            for (int i = 0; i < 50 && Convert.ToInt32(GuardData.Value("SELECT prot FROM " + GuardData.Archive + " WHERE id = @p0", alarm)) == 0; i++) Thread.Sleep(100);
+            Assert.Equal(1, Convert.ToInt32(GuardData.Value("SELECT prot FROM " + GuardData.Archive + " WHERE id = @p0", alarm)));
+            Assert.Equal(0, Convert.ToInt32(GuardData.Value("SELECT prot FROM " + GuardData.Archive + " WHERE id = @p0", other)));
+        }
+    }
+}
