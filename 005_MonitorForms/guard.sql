@@ -99,7 +99,7 @@ CREATE TABLE IF NOT EXISTS messages (
   time_al DATETIME,
   is_sch INT NOT NULL DEFAULT 0,
   test_flag INT NOT NULL DEFAULT 0,
-  test INT NOT NULL DEFAULT 0,
+  test VARCHAR(10) NOT NULL DEFAULT '',
   is_al_info INT NOT NULL DEFAULT 0,
   is_rest_info INT NOT NULL DEFAULT 0
 );

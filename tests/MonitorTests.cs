@@ -69,6 +69,17 @@ namespace SuiteTests
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
         }
 
+        /// <summary>Makes and shows a window on the UI thread, so that it loads.</summary>
+        public T Open<T>(Func<T> make) where T : Form
+        {
+            return Ui(() =>
+            {
+                T form = make();
+                form.Show();
+                return form;
+            });
+        }
+
         public void Dispose()
         {
             Registry.SetValue(RegistryRoot, "Reaction", "Auto");
@@ -93,15 +104,28 @@ namespace SuiteTests
             }
         }
 
-        public static object Value(string sql, params object[] values)
+        public static List<object[]> Rows(string sql, params object[] values)
         {
+            List<object[]> rows = new List<object[]>();
             using (var conn = new MySql.Data.MySqlClient.MySqlConnection(DatabaseHelper.GetConnString()))
             using (var cmd = new MySql.Data.MySqlClient.MySqlCommand(sql, conn))
             {
                 for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
                 conn.Open();
-                return cmd.ExecuteScalar();
+                using (var reader = cmd.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        object[] row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
             }
+            return rows;
+        }
+
+        public static object Value(string sql, params object[] values)
+        {
+            return Rows(sql, values).Select(r => r[0]).FirstOrDefault();
         }
 
         /// <summary>A fresh object with this number (an earlier run's one is removed).</summary>
@@ -149,7 +173,13 @@ namespace SuiteTests
         }
     }
 
-    public class MonitorTests : IClassFixture<MonitorFixture>
+    [CollectionDefinition("Monitor")]
+    public class MonitorCollection : ICollectionFixture<MonitorFixture>
+    {
+    }
+
+    [Collection("Monitor")]
+    public class MonitorTests
     {
         readonly MonitorFixture f;
 

@@ -37,7 +37,7 @@ namespace Monitor.Forms
         public string msg_rest { get; set; }
         public int flag { get; set; }
         public int test_flag { get; set; }
-        public int test { get; set; }
+        public string test { get; set; }
         public int is_al_info { get; set; }
         public int is_rest_info { get; set; }
     }
@@ -151,7 +151,7 @@ namespace Monitor.Forms
                 msg_rest = r["msg_rest"].ToString(),
                 flag = Convert.ToInt32(r["flag"]),
                 test_flag = Convert.ToInt32(r["test_flag"]),
-                test = Convert.ToInt32(r["test"]),
+                test = r["test"].ToString(),
                 is_al_info = Convert.ToInt32(r["is_al_info"]),
                 is_rest_info = Convert.ToInt32(r["is_rest_info"])
             }, "@id", id).FirstOrDefault();

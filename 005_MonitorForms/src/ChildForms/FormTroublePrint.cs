@@ -270,6 +270,9 @@ namespace Monitor.Forms.ChildForms {
                 DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             gridTroubles.ColumnHeadersHeightSizeMode =
                 DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+            // Printing measures with the columns' inherited font, which Mono leaves unset.
+            foreach (DataGridViewColumn column in gridTroubles.Columns)
+                column.DefaultCellStyle.Font = gridTroubles.Font;
 
 
             gridTroubles.Columns[0].HeaderCell.Style.Alignment =
