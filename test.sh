@@ -16,5 +16,5 @@ fi
 LD_PRELOAD="$PWD/stubs/libkernel32.so $PWD/stubs/libserial.so" dotnet test AlarmSuite.slnx --no-build
 rc=$?
 stubs/GuardSQLremove.bat
-[ -n "$started" ] && kill $started
+[ -n "$started" ] && kill $started 2>/dev/null
 exit $rc

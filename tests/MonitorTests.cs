@@ -300,6 +300,17 @@ namespace SuiteTests
             Assert.Contains("T706 - Bakery", f.Ui(() => Column(States, 3)));
         }
 
+        [Fact]
+        public void LockWindowsFixesAndFreesBothChildren()
+        {
+            ToolStripMenuItem menuLock = MonitorFixture.Field<ToolStripMenuItem>(f.Main, "menuLock");
+            Form[] children = { f.Main.frmArchive, f.Main.frmAlarmStates };
+            f.Ui(() => menuLock.PerformClick());
+            Assert.All(children, c => Assert.Equal(new[] { false, true }, f.Ui(() => new[] { MonitorFixture.Field<bool>(c, "disableMove"), c.MaximumSize.IsEmpty })));
+            f.Ui(() => menuLock.PerformClick());
+            Assert.All(children, c => Assert.Equal(new[] { true, true }, f.Ui(() => new[] { MonitorFixture.Field<bool>(c, "disableMove"), c.MaximumSize == c.Size })));
+        }
+
         FormReactions OpenReaction(ButtonPanel panel)
         {
             return f.Ui(() =>
