@@ -219,6 +219,8 @@ namespace SuiteTests
                 int top = messages.IndexOf("t701 plain");
                 Assert.Equal(new[] { "t701 plain", "t701 test", "t701 burglary" }, messages.Skip(top).Take(3));
                 Assert.Equal(new[] { "0A", "602", "BA" }, Column(Archive, 7).Skip(top).Take(3));
+                // Colours from signals_parameters: signal 11's restore colour, signal 1's alarm colour.
+                Assert.Equal(new[] { -4137217, -16192 }, new[] { Archive.Rows[top].DefaultCellStyle.BackColor.ToArgb(), Archive.Rows[top + 2].DefaultCellStyle.BackColor.ToArgb() });
                 Assert.Equal("T701 - Pharmacy", Column(Archive, 3)[top]);
                 Assert.Contains(obj.ToString(), Column(States, 0));
             });

@@ -413,6 +413,8 @@ namespace Monitor.Forms
 						{
 							Row = (DataGridViewRow) this.objectsDataGridView.Rows[0].Clone();
 						}
+						// Mono's Clone shares the row template's style, so each row gets its own for its colour.
+						Row.DefaultCellStyle = new DataGridViewCellStyle(Row.DefaultCellStyle);
 						
 						sig = rowData.id_signal.ToString();
 						
@@ -723,6 +725,8 @@ namespace Monitor.Forms
 								{
 									Row = (DataGridViewRow) this.objectsDataGridView.Rows[0].Clone();
 								}
+								// Mono's Clone shares the row template's style, so each row gets its own for its colour.
+								Row.DefaultCellStyle = new DataGridViewCellStyle(Row.DefaultCellStyle);
 								   
 								sig = rowData.id_signal.ToString();
 								
