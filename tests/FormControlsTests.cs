@@ -8,6 +8,10 @@ using Xunit;
 
 namespace SuiteTests
 {
+    // Mono posts every WinForms callback (a BackgroundWorker's completion among them) to the
+    // thread that made the process's first control. In this collection the Monitor's UI thread is
+    // made first, so the Monitor's archive worker is not left waiting on a test thread.
+    [Collection("Monitor")]
     public class FormControlsTests
     {
         static T Field<T>(object o, string name)

@@ -103,10 +103,18 @@ namespace SuiteTests
     {
         const string Root = "Software\\Tortabex Electronics\\";
 
+        // The key's values are removed rather than the key itself: under Mono a deleted key stays
+        // unusable in this process while any handle to it is open.
+        static void EmptyDatabaseKey()
+        {
+            using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(Root + "Database"))
+                foreach (string name in rk.GetValueNames()) rk.DeleteValue(name);
+        }
+
         [Fact]
         public void GetDatabaseMakesTheDefaultsAndSetdataBaseStoresNewOnes()
         {
-            Registry.CurrentUser.DeleteSubKeyTree(Root + "Database", false);
+            EmptyDatabaseKey();
             try
             {
                 WinRegistry.GetDatabaseStruct db = WinRegistry.GetDatabase();
@@ -119,7 +127,7 @@ namespace SuiteTests
             }
             finally
             {
-                Registry.CurrentUser.DeleteSubKeyTree(Root + "Database", false);
+                EmptyDatabaseKey();
             }
         }
 
