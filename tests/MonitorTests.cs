@@ -23,6 +23,9 @@ namespace SuiteTests
         public MonitorFixture()
         {
             Registry.SetValue(RegistryRoot, "Reaction", "Manual");
+            // This month's table gets a row, so that the window's first tick finds a start id.
+            DatabaseHelper.checkMonthTable(out string err);
+            long start = GuardData.Signal("T799", 0, 11, 0, 5, "monitor start");
             ManualResetEvent loaded = new ManualResetEvent(false);
             Thread ui = new Thread(() =>
             {
@@ -33,9 +36,10 @@ namespace SuiteTests
             ui.IsBackground = true;
             ui.Start();
             loaded.WaitOne();
-            // The archive window replays the last signals at its start; the tests begin after that,
-            // with an empty grid.
-            WaitFor(() => Field<long>(Main.frmArchive, "lastArchiveID") != -1 && Main.frmArchive.timerChekArchive.Enabled);
+            // The archive window replays the last signals at its start, once the low byte of the
+            // counter differs from its first 0; the tests begin after that, with an empty grid.
+            do GuardData.Bump(); while (Convert.ToInt64(GuardData.Value("SELECT Archiv FROM events")) % 256 == 0);
+            Assert.True(WaitFor(() => Field<long>(Main.frmArchive, "lastArchiveID") >= start && Main.frmArchive.timerChekArchive.Enabled));
             Ui(() => Main.frmArchive.ClearGrid());
         }
 

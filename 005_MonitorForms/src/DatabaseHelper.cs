@@ -88,9 +88,14 @@ namespace Monitor.Forms
             public int enabled { get; set; }
         }
 
+        static readonly object registryLock = new object();
+
         public static string GetConnString()
         {
-            WinRegistry.GetDatabaseStruct db = WinRegistry.GetDatabase();
+            // The timer's tasks, the worker and the UI thread ask at once; Mono's registry then
+            // hands some of them empty values, so the reads go one at a time.
+            WinRegistry.GetDatabaseStruct db;
+            lock (registryLock) db = WinRegistry.GetDatabase();
             return string.Format("server={0};port={1};user id={2};password={3};database={4};SslMode=none",
                 db.host, db.port, db.user, db.pass, Database);
         }
