@@ -12,7 +12,7 @@ if [ -z "$DISPLAY" ]; then
   # -noreset: by default Xvfb resets when its last client leaves and refuses whoever connects then.
   Xvfb :99 -noreset -screen 0 1280x1024x24 >/dev/null 2>&1 &
   started="$started $!"
-  until [ -e /tmp/.X11-unix/X99 ]; do sleep 0.1; done
+  until [ -e /tmp/.X11-unix/X99 ] || ! kill -0 $! 2>/dev/null; do sleep 0.1; done
   export DISPLAY=:99
 fi
 LD_PRELOAD="$PWD/stubs/libkernel32.so $PWD/stubs/libserial.so" dotnet test AlarmSuite.slnx --no-build
