@@ -92,6 +92,8 @@ namespace SuiteTests
             Assert.Equal(500, f.Ui(() => MonitorFixture.Field<int>(report, "iRow")));
             Assert.Equal(6, f.Ui(() => MonitorFixture.Field<ArrayList>(report, "arrColumnWidths").Count));
             Assert.True(f.Ui(() => MonitorFixture.Field<int>(report, "iHeaderHeight")) > 0);
+            // The headers are drawn with the columns' inherited fore colour: it must be opaque.
+            Assert.All(f.Ui(() => MonitorFixture.Field<DataGridView>(report, "gridTroubles").Columns.Cast<DataGridViewColumn>().Select(c => c.InheritedStyle.ForeColor.A).ToArray()), a => Assert.Equal(255, a));
             Assert.True(preview.GetPreviewPageInfo().Length > 1);
         }
     }

@@ -99,6 +99,8 @@ namespace Monitor.Forms
             // 
             this.toolStripRegions.Name = "toolStripRegions";
             this.toolStripRegions.Size = new System.Drawing.Size(200, 25);
+            // Mono sizes a ToolStripTextBox by its text, ignoring Size: the minimum width keeps the designer's
+            this.toolStripRegions.TextBox.MinimumSize = new System.Drawing.Size(200, 0);
             this.toolStripRegions.Text = "All Regions";
             this.toolStripRegions.TextChanged += new System.EventHandler(this.toolStripRegions_TextChanged);
             // 
@@ -111,6 +113,7 @@ namespace Monitor.Forms
             // 
             this.toolStripNumber.Name = "toolStripNumber";
             this.toolStripNumber.Size = new System.Drawing.Size(80, 25);
+            this.toolStripNumber.TextBox.MinimumSize = new System.Drawing.Size(80, 0);
             // 
             // MonitoMainForm
             // 

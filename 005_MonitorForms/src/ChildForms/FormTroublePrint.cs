@@ -270,9 +270,12 @@ namespace Monitor.Forms.ChildForms {
                 DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             gridTroubles.ColumnHeadersHeightSizeMode =
                 DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            // Printing measures with the columns' inherited font, which Mono leaves unset.
-            foreach (DataGridViewColumn column in gridTroubles.Columns)
+            // Printing measures with the columns' inherited font and draws the headers with their
+            // inherited fore colour, which Mono both leaves unset.
+            foreach (DataGridViewColumn column in gridTroubles.Columns) {
                 column.DefaultCellStyle.Font = gridTroubles.Font;
+                column.DefaultCellStyle.ForeColor = gridTroubles.ForeColor;
+            }
 
 
             gridTroubles.Columns[0].HeaderCell.Style.Alignment =
