@@ -264,6 +264,7 @@ namespace SuiteTests
                 GuardData.Signal("T702", 0, 11, 1, 5, "t702 test");
                 GuardData.Bump();
                 Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t702 test")));
+                Assert.Single(f.Ui(() => Column(Archive, 4)), "t702 test");
                 Assert.DoesNotContain("t703 test", f.Ui(() => Column(Archive, 4)));
             }
             finally

@@ -668,7 +668,7 @@ namespace Monitor.Forms
 						
 						// The region list is split on any run of non-word characters. A row passes
 						// when its number equals the toolbar number or its region equals one of
-						// the parts.
+						// the parts; a row that passes is added once.
 						string[] words = Regex.Split(this.mainForm.current_regions, @"\W+");
 						foreach (string word in words)
 						{
@@ -917,6 +917,7 @@ namespace Monitor.Forms
 								if(this.objectsDataGridView.Rows.Count >= 50) {
 									this.objectsDataGridView.Rows.RemoveAt(this.objectsDataGridView.RowCount - 1);
 								}
+								break;
 							}
 						}
 					}
