@@ -6,16 +6,13 @@ namespace SuiteTests
 {
     public class CryptoTests
     {
-        // Encryption pads with zeros and decryption asks for no padding, so the text comes back
-        // with NULs at its end; they are trimmed before comparing.
         [Fact]
         public void DecryptGivesTheTextBackOnlyWithTheSameSecret()
         {
             string cipher = Crypto.EncryptStringAES("Alarm 1234 - Main street", "s3cret");
             Assert.NotEqual("Alarm 1234 - Main street", cipher);
-            Assert.Equal("Alarm 1234 - Main street", Crypto.DecryptStringAES(cipher, "s3cret").TrimEnd('\0'));
-            Assert.EndsWith("\0", Crypto.DecryptStringAES(cipher, "s3cret"));
-            Assert.NotEqual("Alarm 1234 - Main street", Crypto.DecryptStringAES(cipher, "other").TrimEnd('\0'));
+            Assert.Equal("Alarm 1234 - Main street", Crypto.DecryptStringAES(cipher, "s3cret"));
+            Assert.NotEqual("Alarm 1234 - Main street", Crypto.DecryptStringAES(cipher, "other"));
         }
 
         [Fact]
@@ -124,6 +121,10 @@ namespace SuiteTests
                 WinRegistry.SetdataBase(db);
                 db = WinRegistry.GetDatabase();
                 Assert.Equal(new[] { "db.example", "root", "secret", "3606" }, new[] { db.host, db.user, db.pass, db.port });
+                // A value missing from the key takes its default.
+                using (RegistryKey rk = Registry.CurrentUser.CreateSubKey(Root + "Database")) rk.DeleteValue("user");
+                db = WinRegistry.GetDatabase();
+                Assert.Equal(new[] { "db.example", "root", "secret", "3606" }, new[] { db.host, db.user, db.pass, db.port });
             }
             finally
             {
@@ -141,7 +142,9 @@ namespace SuiteTests
 
                 Assert.Contains(WinRegistry.GetUsers(), u => u.id == "9901" && u.user == "night" && u.level == "2" && u.enabled == "1");
                 WinRegistry.GetUserStruct day = WinRegistry.GetUserByID(9902);
-                Assert.Equal(new[] { "9902", "day", "lark", "1" }, new[] { day.id, day.user, day.pass, day.level });
+                Assert.Equal(new[] { "9902", "day", "1" }, new[] { day.id, day.user, day.level });
+                // The password is kept only as a salted hash.
+                Assert.DoesNotContain("lark", day.pass);
                 Assert.Null(WinRegistry.GetUserByID(9903).user);
                 Assert.True(WinRegistry.GetMaxUser() >= 9902);
 

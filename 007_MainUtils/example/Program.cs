@@ -16,7 +16,7 @@ namespace MainUtilsExample
             string ini = args.Length > 2 ? args[2] : "example.ini";
 
             string cipher = Crypto.EncryptStringAES(text, secret);
-            Console.WriteLine("Crypto: {0} -> {1} -> {2}", text, cipher, Crypto.DecryptStringAES(cipher, secret).TrimEnd('\0'));
+            Console.WriteLine("Crypto: {0} -> {1} -> {2}", text, cipher, Crypto.DecryptStringAES(cipher, secret));
 
             IniFile.Path = ini;
             IniFile.IniWriteValue("Monitor", "lang", "en", IniFile.Path);

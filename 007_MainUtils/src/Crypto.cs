@@ -107,8 +107,8 @@ namespace MainUtils
                         using (StreamReader srDecrypt = new StreamReader(csDecrypt))
                         {
                             // Read the decrypted bytes from the decrypting stream
-                            // and place them in a string.
-                            plaintext = srDecrypt.ReadToEnd();
+                            // and place them in a string, without the zero padding.
+                            plaintext = srDecrypt.ReadToEnd().TrimEnd('\0');
                         }
                     }
                 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
 using Microsoft.Win32;
 
 namespace MainUtils
@@ -129,7 +131,7 @@ namespace MainUtils
                 rk = Registry.CurrentUser.CreateSubKey(subkey);
             }
             rk.SetValue("user", data.user);
-            rk.SetValue("pass", data.pass);
+            rk.SetValue("pass", HashPassword(data.pass, null));
             rk.SetValue("level", data.level);
             rk.SetValue("enabled", "1");
             
@@ -151,6 +153,7 @@ namespace MainUtils
                     maxid = subid;
                 }
             }
+            rk.Close();
             return maxid;
         }
 
@@ -185,10 +188,11 @@ namespace MainUtils
                 }
                 else
                 {
+                    // A value missing from the key takes its default, as an empty key does.
                     database.host = rk.GetValue("host").ToString();
-                    database.user = rk.GetValue("user").ToString();
-                    database.pass = rk.GetValue("pass").ToString();
-                    database.port = rk.GetValue("port").ToString();
+                    database.user = (rk.GetValue("user") ?? "root").ToString();
+                    database.pass = (rk.GetValue("pass") ?? "").ToString();
+                    database.port = (rk.GetValue("port") ?? "3606").ToString();
                 }
                 
                 rk.Close();
@@ -210,7 +214,8 @@ namespace MainUtils
                 getUser.id = userid;
                 string userkey = subkey + "\\" + userid;
                 RegistryKey userkeyobj = Registry.CurrentUser.OpenSubKey(userkey, true);
-                if (userkeyobj.GetValue("user").ToString() == user && userkeyobj.GetValue("pass").ToString() == pass)
+                if (userkeyobj.GetValue("user").ToString() == user &&
+                    HashPassword(pass, userkeyobj.GetValue("pass").ToString().Split(':')[0]) == userkeyobj.GetValue("pass").ToString())
                 {
                     login = true;
                 }
@@ -218,6 +223,17 @@ namespace MainUtils
             }
             rk.Close();
             return login;
+        }
+
+        /// <summary>
+        /// A password is kept as "salt:hash", the hash a PBKDF2 of the password and the salt; a null
+        /// salt makes a new random one.
+        /// </summary>
+        private static string HashPassword(string pass, string salt)
+        {
+            if (salt == null) salt = Convert.ToBase64String(new Rfc2898DeriveBytes(pass, 16).Salt);
+            Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(pass, Encoding.ASCII.GetBytes(salt), 10000);
+            return salt + ":" + Convert.ToBase64String(kdf.GetBytes(32));
         }
 
         public static void SetdataBase(GetDatabaseStruct data)
