@@ -75,7 +75,9 @@ namespace FormControls
 		{
 			// The base background painting is never called, so outside button style nothing is
 			// filled and what lies beneath shows through.
-			if(isButtonStyle)
+			// A client of two pixels or less has no room inside the border, and the gradient brush
+			// takes no empty rectangle.
+			if(isButtonStyle && this.ClientSize.Width > 2 && this.ClientSize.Height > 2)
 			{
 				// Inset by one pixel on each side so the gradient stays inside the border; a
 				// 313x150 client gets a 311x148 fill at (1,1).
@@ -175,9 +177,10 @@ namespace FormControls
 				
 				if(this.isButtonStyle || this.isTransparent)
 				{
-					// Button style clears transparency. The nested setter may assign backColor and
-					// recreate the handle, so the alpha-0 colour is reassigned after it.
-					this.setTransparent = false;
+					// Turning button style on clears transparency; turning it off keeps it. The nested
+					// setter may assign backColor and recreate the handle, so the alpha-0 colour is
+					// reassigned after it.
+					if(this.isButtonStyle) this.setTransparent = false;
 					base.BackColor = this.backColorTransparent;
 				}
 				else
