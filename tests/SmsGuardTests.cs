@@ -41,6 +41,11 @@ namespace SuiteTests
             form.Invoke((MethodInvoker)(() => typeof(SMStoCOM).GetMethod(method, Private).Invoke(form, new object[] { form, EventArgs.Empty })));
         }
 
+        public void SetStatic(string field, string value)
+        {
+            typeof(SMStoCOM).GetField(field).SetValue(null, value);
+        }
+
         public void Choose(string combo, string item)
         {
             form.Invoke((MethodInvoker)(() => ((ComboBox)typeof(SMStoCOM).GetField(combo, Private).GetValue(form)).SelectedItem = item));
@@ -123,6 +128,37 @@ namespace SuiteTests
 
             f.Modem.Write("\r\n+CMGR: \"REC UNREAD\",\"+10000000000\",,\"26/01/01,00:00:00+00\"\r\nS011(#123/R01E130)\r\nS011(#1234/R01E130)\r\n\r\nOK\r\n");
             Assert.Equal("S011[#1234|R01E130]\x14\r", f.SurGard.ReadLine());
+
+            // Text before a frame and a second frame on the same line.
+            f.Modem.Write("SOS S011(#2222/R01E130) S011(#3333/R01E130)\r\n");
+            Assert.Equal("S011[#2222|R01E130]\x14\r", f.SurGard.ReadLine());
+            Assert.Equal("S011[#3333|R01E130]\x14\r", f.SurGard.ReadLine());
+        }
+
+        [Fact]
+        public void WithTheOutputPortClosedNothingFails()
+        {
+            // COM0 as the output port leaves it closed.
+            f.Agent.Choose("cb_com2", "NONE");
+            f.Agent.SetStatic("comNAME2", "COM0");
+            f.Agent.Call("btnOK_Click");
+            f.Modem.ReadTo("AT+CMGD=1,4\r");
+            try
+            {
+                f.Agent.Call("timer_Tick");
+                f.Modem.Write("+CMTI: \"SM\",4\r\n");
+                Assert.Equal("AT+CMGR=4", f.Modem.ReadTo("\r"));
+                int logged = File.ReadAllText("sur-sms.log").Length;
+                f.Modem.Write("S011(#4444/R01E130)\r\n");
+                for (int i = 0; i < 100 && !File.ReadAllText("sur-sms.log").Substring(logged).Contains("S011(#4444/R01E130)"); i++) Thread.Sleep(50);
+                Assert.Contains("S011(#4444/R01E130)", File.ReadAllText("sur-sms.log").Substring(logged));
+            }
+            finally
+            {
+                f.Agent.Choose("cb_com2", "/dev/ttyS21");
+                f.Agent.Call("btnOK_Click");
+                f.Modem.ReadTo("AT+CMGD=1,4\r");
+            }
         }
 
         [Fact]

@@ -88,9 +88,13 @@ namespace SMSGuard
             UpdateInfo upInfo = new UpdateInfo();
             char x = (char)20;
             // 4 + 11 + 1 + 4 + 1 + 1 = 22 characters ending in CTRL+T and '\r'. WriteLine then
-            // appends com2.NewLine.
+            // appends com2.NewLine. A closed port (COM0 or a failed open) is not polled; the lock
+            // keeps the poll and a forwarded frame from interleaving.
             poll = "1011" + "           " + "@" + "    " + x + "\r";
-            com2.WriteLine(poll);
+            lock (com2)
+            {
+                if (com2.IsOpen) com2.WriteLine(poll);
+            }
             if (cDebug.Visible && cDebug.Checked)
             {
                 upInfo.message = poll;
@@ -352,8 +356,9 @@ namespace SMSGuard
                 if (appSettings != null && !appSettings.IsReadOnly()
                     && !appSettings.SectionInformation.IsLocked)
                 {
-                    // The key must already exist in appSettings. New keys are not added here.
-                    appSettings.Settings[key].Value = val;
+                    // A key missing from the file is added.
+                    if (appSettings.Settings[key] == null) appSettings.Settings.Add(key, val);
+                    else appSettings.Settings[key].Value = val;
                     config.Save();
                 }
             }
@@ -591,9 +596,6 @@ namespace SMSGuard
             this.WindowState = FormWindowState.Normal;
         }
 
-        /// <summary>
-        /// InitializeComponent also wires Resize to this handler.
-        /// </summary>
         private void SMStoCOM_Shown(object sender, EventArgs e)
         {
             this.Show();
@@ -642,9 +644,11 @@ namespace SMSGuard
                 // Collects characters from an 'S' through the next ')'.
                 foreach (char c in data_com1)
                 {
+                    // Each 'S' starts the frame again, so text before it is dropped.
                     if (c == 'S') 
                     {
                         flag = true;
+                        hex = string.Empty;
                     }
                     if (flag == true)
                     {
@@ -663,7 +667,15 @@ namespace SMSGuard
                             process_message(hex); 
                             // The output uses '[', '|' and ']' in place of '(', '/' and ')'.
                             hex = hex.Replace('(', '[').Replace('/', '|').Replace(')', ']');
-                            com2.WriteLine(hex + '\r');
+                            try
+                            {
+                                lock (com2) com2.WriteLine(hex + '\r');
+                            }
+                            catch (Exception ex)
+                            {
+                                // A closed output port loses the frame; the log tells so.
+                                to_log(ex.Message);
+                            }
                             to_log(data_com1);
                         }
                         // This runs on every ')', whether or not the frame was accepted.
@@ -1070,7 +1082,7 @@ namespace SMSGuard
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SMStoCOM_FormClosing);
             this.Load += new System.EventHandler(this.SMStoCOM_Load);
             this.Shown += new System.EventHandler(this.SMStoCOM_Shown);
-            this.Resize += new System.EventHandler(this.SMStoCOM_Shown);
+            this.Resize += new System.EventHandler(this.SMStoCOM_Resize);
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
             this.tab1.ResumeLayout(false);
