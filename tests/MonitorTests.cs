@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -71,6 +72,29 @@ namespace SuiteTests
         public static void Call(object o, string name)
         {
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
+        }
+
+        /// <summary>Runs a on the UI thread and closes the message box it shows; true when one showed.</summary>
+        public bool ClosesABox(Action a)
+        {
+            bool shown = false;
+            Thread closer = new Thread(() =>
+            {
+                for (int i = 0; i < 50 && !shown; i++)
+                {
+                    Thread.Sleep(100);
+                    shown = Ui(() =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.GetType().Name == "MessageBoxForm");
+                        if (box != null) box.Close();
+                        return box != null;
+                    });
+                }
+            }) { IsBackground = true };
+            closer.Start();
+            Ui(a);
+            closer.Join();
+            return shown;
         }
 
         /// <summary>Makes and shows a window on the UI thread, so that it loads.</summary>
@@ -214,6 +238,8 @@ namespace SuiteTests
             GuardData.Signal("T701", sia, 1, 1, 130, "t701 burglary");
             GuardData.Signal("T701", cid, 11, 1, 602, "t701 test");
             GuardData.Signal("T701", 0, 11, 0, 10, "t701 plain");
+            uint tamper = GuardData.NewObject("T709", "Kiosk");
+            GuardData.Signal("T709", 0, 4, 0, 0, "t709 tamper restore");
             GuardData.Bump();
 
             Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t701 plain")));
@@ -229,6 +255,8 @@ namespace SuiteTests
                 Assert.Contains(obj.ToString(), Column(States, 0));
             });
             Assert.Single(Panels(obj));
+            // Signal 4 is not one of the alarm restores (1, 2, 3, 12, 13, 20, 23, 24).
+            Assert.Empty(Panels(tamper));
 
             GuardData.Signal("T701", 0, 17, 1, 0, "t701 out of schedule");
             GuardData.Signal("T701", sia, 1, 0, 130, "t701 burglary restore");
@@ -291,6 +319,40 @@ namespace SuiteTests
             Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t704 open")));
             Assert.Single(Panels(outside));
             Assert.Empty(Panels(plain));
+
+            // Open all of today only, with the window started yesterday: today's hours count.
+            string[] days = { "sun", "mon", "tue", "wed", "thu", "fri", "sat" };
+            string today = days[(int)DateTime.Now.DayOfWeek];
+            uint open = GuardData.NewObject("T713", "Hotel", "{" + string.Join(",", days.Select(d => "\"" + d + "_from\":\"00:00\",\"" + d +
+                "_to\":\"" + (d == today ? "23:59:59" : "00:00") + "\"")) + "}");
+            typeof(FormChildArchive).GetField("dow", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(f.Main.frmArchive, DateTime.Now.AddDays(-1).DayOfWeek);
+            GuardData.Signal("T713", 0, 9, 1, 0, "t713 open");
+            GuardData.Bump();
+            Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t713 open")));
+            Assert.Empty(Panels(open));
+        }
+
+        [Fact]
+        public void AFailedFetchDrawsNoRowTwice()
+        {
+            GuardData.NewObject("T714", "Museum");
+            GuardData.Signal("T714", 0, 11, 0, 5, "t714 once");
+            GuardData.Bump();
+            Assert.True(f.WaitFor(() => Column(Archive, 4).Contains("t714 once")));
+
+            GuardData.Sql("RENAME TABLE " + GuardData.Archive + " TO " + GuardData.Archive + "_away");
+            try
+            {
+                GuardData.Bump();
+                byte counter = (byte)Convert.ToInt64(GuardData.Value("SELECT Archiv FROM events"));
+                Assert.True(f.WaitFor(() => MonitorFixture.Field<byte>(f.Main.frmArchive, "lastArchiveHash") == counter &&
+                    !MonitorFixture.Field<BackgroundWorker>(f.Main.frmArchive, "backgroundWorker").IsBusy && f.Main.frmArchive.timerChekArchive.Enabled));
+            }
+            finally
+            {
+                GuardData.Sql("RENAME TABLE " + GuardData.Archive + "_away TO " + GuardData.Archive);
+            }
+            Assert.Single(f.Ui(() => Column(Archive, 4)), "t714 once");
         }
 
         [Fact]
@@ -305,6 +367,24 @@ namespace SuiteTests
             Assert.Contains(fire.ToString(), ids);
             Assert.DoesNotContain(burglary.ToString(), ids);
             Assert.Contains("T706 - Bakery", f.Ui(() => Column(States, 3)));
+
+            // With regions chosen, only their objects are listed, each once.
+            string north = "North" + DateTime.Now.Ticks, south = "South" + DateTime.Now.Ticks;
+            uint[] inRegion = { GuardData.NewObject("T715", "Mill"), GuardData.NewObject("T716", "Dairy") };
+            GuardData.Sql("INSERT INTO regions (name) VALUES (@p0), (@p1)", north, south);
+            GuardData.Sql("UPDATE objects o JOIN regions r ON r.name = IF(o.id = @p0, @p2, @p3) SET o.id_region = r.id WHERE o.id IN (@p0, @p1)", inRegion[0], inRegion[1], north, south);
+            GuardData.Sql("INSERT INTO messages (id_sig, id_obj, flag, time_al) VALUES (2, @p0, 1, NOW()), (2, @p1, 1, NOW())", inRegion[0], inRegion[1]);
+            ToolStripTextBox regions = MonitorFixture.Field<ToolStripTextBox>(f.Main, "toolStripRegions");
+            f.Ui(() => regions.Text = north + " " + south);
+            try
+            {
+                f.Ui(() => MonitorFixture.Call(f.Main.frmAlarmStates, "btnFire_Click"));
+                Assert.Equal(inRegion.Select(o => o.ToString()).OrderBy(o => o), f.Ui(() => Column(States, 0)).OrderBy(o => o));
+            }
+            finally
+            {
+                f.Ui(() => regions.Text = "");
+            }
         }
 
         [Fact]
@@ -363,6 +443,20 @@ namespace SuiteTests
             for (int i = 0; i < 50 && Convert.ToInt32(GuardData.Value("SELECT prot FROM " + GuardData.Archive + " WHERE id = @p0", alarm)) == 0; i++) Thread.Sleep(100);
             Assert.Equal(1, Convert.ToInt32(GuardData.Value("SELECT prot FROM " + GuardData.Archive + " WHERE id = @p0", alarm)));
             Assert.Equal(0, Convert.ToInt32(GuardData.Value("SELECT prot FROM " + GuardData.Archive + " WHERE id = @p0", other)));
+
+            // An alarm of last month is finished in last month's table.
+            DateTime then = DateTime.Now.AddMonths(-1);
+            string previous = string.Format("archiv_{0:yyyyMM}", then);
+            GuardData.Sql("CREATE TABLE IF NOT EXISTS " + previous + " LIKE archiv");
+            long late = GuardData.Sql("INSERT INTO " + previous + " (msg_time, num, id_sig, alarm) VALUES (@p0, 'T708', 1, 1)", then);
+            Save(OpenReaction(f.Ui(() => new ButtonPanel { Value = new ButtonPanel.GetArchiveData { id = (ulong)late, num = "T708", date = then.ToString("dd.MM.yyyy HH:mm:ss") } })), "Late", "last month", true);
+            for (int i = 0; i < 50 && Convert.ToInt32(GuardData.Value("SELECT prot FROM " + previous + " WHERE id = @p0", late)) == 0; i++) Thread.Sleep(100);
+            Assert.Equal(1, Convert.ToInt32(GuardData.Value("SELECT prot FROM " + previous + " WHERE id = @p0", late)));
+
+            // An alarm whose month has no table still gets its note.
+            GuardData.Sql("DELETE FROM notes WHERE note_id = 4000000000");
+            Save(OpenReaction(f.Ui(() => new ButtonPanel { Value = new ButtonPanel.GetArchiveData { id = 4000000000, num = "T708", date = "01.01.2001 00:00:00" } })), "Old", "no table");
+            Assert.Equal("no table", GuardData.Value("SELECT note FROM notes WHERE note_id = 4000000000"));
         }
     }
 }

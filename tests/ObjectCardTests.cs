@@ -73,9 +73,16 @@ namespace SuiteTests
             f.Ui(() =>
             {
                 Get<ComboBox>(add, "comboMaster").SelectedItem = keypad;
-                Get<TextBox>(add, "textCount").Text = "2";
+                Get<TextBox>(add, "textCount").Text = "two";
                 Get<CheckBox>(add, "checkOwn").Checked = true;
                 Get<CheckBox>(add, "checkActive").Checked = false;
+            });
+            // A count the database refuses is told, and the dialog stays open to put it right.
+            Assert.True(f.ClosesABox(() => MonitorFixture.Call(add, "btnSave_Click")));
+            Assert.False(f.Ui(() => add.IsDisposed));
+            f.Ui(() =>
+            {
+                Get<TextBox>(add, "textCount").Text = "2";
                 MonitorFixture.Call(add, "btnSave_Click");
             });
             object[] line = Row("SELECT id, id_tech, count, is_own, to_arc FROM objects_tech WHERE id_object = @p0", obj);
@@ -102,15 +109,21 @@ namespace SuiteTests
             uint obj = GuardData.NewObject("T712", "Clinic");
             FormObjectCard card = f.Open(() => new FormObjectCard(f.Main, obj));
 
-            // A new message from a plain signal: the codes are typed in hex and saved as numbers.
+            // A new message from a plain signal: the codes are typed in hex and saved as numbers; a
+            // code that is not hex is told and can be put right.
             FormObjectMessage add = f.Open(() => new FormObjectMessage(card, obj, 0));
             f.Ui(() =>
             {
                 ComboBox signal = Get<ComboBox>(add, "comboSignal");
                 signal.SelectedIndex = signal.Items.IndexOf("AC loss");
                 Get<TextBox>(add, "textAlarmMessage").Text = "Mains \"lost\"";
-                Get<TextBox>(add, "textAlarmCode").Text = "1A";
+                Get<TextBox>(add, "textAlarmCode").Text = "1G";
                 Get<TextBox>(add, "textRestoreCode").Text = "2B";
+            });
+            Assert.True(f.ClosesABox(() => MonitorFixture.Call(add, "btnSave_Click")));
+            f.Ui(() =>
+            {
+                Get<TextBox>(add, "textAlarmCode").Text = "1A";
                 MonitorFixture.Call(add, "btnSave_Click");
             });
             Assert.Equal(new object[] { 7u, 26, "Mains \"lost\"", 43, "AC restore" },
@@ -131,6 +144,24 @@ namespace SuiteTests
             Assert.Equal(new object[] { 1, 130, "Burglary zone 1", 130 },
                 Row("SELECT is_cid, code_al, msg_al, code_rest FROM messages WHERE id = @p0", cid));
             Assert.True(Listed(card, "gridMessages", "Burglary zone 1"));
+
+            // A signal's codes are shown in hex and saved as they are; a message keeps its own
+            // test and restore flags where its signal has them on.
+            GuardData.Sql("INSERT IGNORE INTO signals (id, code_al, msg_al, code_rest, msg_rest, test_flag, rest_all) VALUES (90, 26, 'Coded', 43, 'Coded restore', 1, 1)");
+            FormObjectMessage coded = f.Open(() => new FormObjectMessage(card, obj, 0));
+            f.Ui(() =>
+            {
+                ComboBox signal = Get<ComboBox>(coded, "comboSignal");
+                signal.SelectedIndex = signal.Items.IndexOf("Coded");
+                Get<CheckBox>(coded, "checkTest").Checked = false;
+                Get<CheckBox>(coded, "checkRest").Checked = false;
+                MonitorFixture.Call(coded, "btnSave_Click");
+            });
+            object[] saved = Row("SELECT id, code_al, code_rest FROM messages WHERE id_obj = @p0 AND id_sig = 90", obj);
+            Assert.Equal(new object[] { 26, 43 }, saved.Skip(1));
+            FormObjectMessage reopened = f.Open(() => new FormObjectMessage(card, obj, Convert.ToUInt32(saved[0])));
+            f.Ui(() => MonitorFixture.Call(reopened, "btnSave_Click"));
+            Assert.Equal(new object[] { 26, 43, 0, 0 }, Row("SELECT code_al, code_rest, test_flag, flag FROM messages WHERE id = @p0", saved[0]));
         }
 
         [Fact]

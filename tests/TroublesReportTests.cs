@@ -23,8 +23,9 @@ namespace SuiteTests
             many = GuardData.NewObject("T720", "Airport");
             few = GuardData.NewObject("T721", "Harbour");
             GuardData.Sql("DELETE FROM objects_troubles WHERE date_trouble < '2021-01-01'");
-            // 610 troubles a minute apart for one object, 5 for the other, and 3 after the range.
-            GuardData.Sql("INSERT INTO objects_troubles (id_obj, date_trouble, trouble) SELECT @p0, @p1 + INTERVAL seq MINUTE, CONCAT('trouble ', seq) FROM seq_0_to_609", many, From);
+            // 1000 troubles for one object, two a minute after the first (troubles 499 and 500 share
+            // a minute), 5 for the other, and 3 after the range.
+            GuardData.Sql("INSERT INTO objects_troubles (id_obj, date_trouble, trouble) SELECT @p0, @p1 + INTERVAL (seq + 1) DIV 2 MINUTE, CONCAT('trouble ', seq) FROM seq_0_to_999", many, From);
             GuardData.Sql("INSERT INTO objects_troubles (id_obj, date_trouble, trouble) SELECT @p0, @p1 + INTERVAL seq HOUR, 'harbour' FROM seq_0_to_4", few, From);
             GuardData.Sql("INSERT INTO objects_troubles (id_obj, date_trouble, trouble) SELECT @p0, @p1 + INTERVAL 2 DAY + INTERVAL seq HOUR, 'later' FROM seq_0_to_2", many, From);
         }
@@ -67,11 +68,13 @@ namespace SuiteTests
             string[] first = f.Ui(() => Column(report, 3));
             Assert.Equal(new[] { "trouble 0", "trouble 499" }, new[] { first[0], first[499] });
 
+            // The second page is the last: it goes on after the first page's last row and ends the paging.
             f.Ui(() => MonitorFixture.Call(report, "PageRightBtn_Click"));
             string[] second = f.Ui(() => Column(report, 3));
-            Assert.Equal(111, second.Length);
-            Assert.Equal(new[] { "trouble 499", "trouble 609" }, new[] { second[0], second[110] });
+            Assert.Equal(500, second.Length);
+            Assert.Equal(new[] { "trouble 500", "trouble 999" }, new[] { second[0], second[499] });
             Assert.Equal("2", f.Ui(() => MonitorFixture.Field<TextBox>(report, "CurrentPageTB").Text));
+            Assert.False(f.Ui(() => MonitorFixture.Field<Button>(report, "PageRightBtn").Enabled));
 
             f.Ui(() => MonitorFixture.Call(report, "PageLeftBtn_Click"));
             Assert.Equal(first, f.Ui(() => Column(report, 3)));

@@ -62,6 +62,7 @@ namespace Monitor.Forms
             public string time_al { get; set; }
             public string num { get; set; }
             public string name { get; set; }
+            public string region { get; set; }
         }
 
         public struct GetOpenedObjectsStruct
@@ -249,27 +250,28 @@ namespace Monitor.Forms
 
         /// <summary>
         /// The objects whose message for one of the signals is in alarm (flag 1), newest first:
-        /// object id, signal, alarm time, number and name.
+        /// object id, signal, alarm time, number, name and region.
         /// </summary>
-        static List<T> GetStates<T>(int[] signals, Func<uint, uint, string, string, string, T> make)
+        static List<T> GetStates<T>(int[] signals, Func<uint, uint, string, string, string, string, T> make)
         {
             string[] names = signals.Select((s, i) => "@s" + i).ToArray();
             object[] parameters = signals.SelectMany((s, i) => new object[] { names[i], s }).ToArray();
-            return Query("SELECT o.id, m.id_sig, DATE_FORMAT(m.time_al, " + DateFormat + ") AS time_al, o.num, o.name " +
-                "FROM messages m JOIN objects o ON o.id = m.id_obj WHERE m.flag = 1 AND m.id_sig IN (" +
+            return Query("SELECT o.id, m.id_sig, DATE_FORMAT(m.time_al, " + DateFormat + ") AS time_al, o.num, o.name, " +
+                "IFNULL(r.name, '') AS region FROM messages m JOIN objects o ON o.id = m.id_obj " +
+                "LEFT JOIN regions r ON r.id = o.id_region WHERE m.flag = 1 AND m.id_sig IN (" +
                 string.Join(", ", names) + ") ORDER BY m.time_al DESC",
-                r => make(Convert.ToUInt32(r["id"]), Convert.ToUInt32(r["id_sig"]), r["time_al"].ToString(), r["num"].ToString(), r["name"].ToString()),
+                r => make(Convert.ToUInt32(r["id"]), Convert.ToUInt32(r["id_sig"]), r["time_al"].ToString(), r["num"].ToString(), r["name"].ToString(), r["region"].ToString()),
                 parameters);
         }
 
         public static List<GetObjectStateStruct> GetObjectsState(int[] signals)
         {
-            return GetStates(signals, (id, sig, time, num, name) => new GetObjectStateStruct { id = id, id_signal = sig, time_al = time, num = num, name = name });
+            return GetStates(signals, (id, sig, time, num, name, region) => new GetObjectStateStruct { id = id, id_signal = sig, time_al = time, num = num, name = name, region = region });
         }
 
         public static List<GetOpenedObjectsStruct> GetOpenedObjectsState(int[] signals)
         {
-            return GetStates(signals, (id, sig, time, num, name) => new GetOpenedObjectsStruct { id = id, id_signal = sig, time_al = time, num = num, name = name });
+            return GetStates(signals, (id, sig, time, num, name, region) => new GetOpenedObjectsStruct { id = id, id_signal = sig, time_al = time, num = num, name = name });
         }
 
         /// <summary>The cameras that watch the object's zones.</summary>

@@ -109,10 +109,10 @@ namespace Monitor.Forms
                         break;
                     }
 
-                case 0x161:
+                case 0xA1: // WM_NCLBUTTONDOWN
                     {
-                        // The clip is computed only when wParam is 2. Other values keep the
-                        // previous rectangle.
+                        // The clip is computed only when wParam is 2 (HTCAPTION). Other values keep
+                        // the previous rectangle.
                         if (message.WParam.ToInt32() == 2)
                         {
                             Point cursor = Cursor.Position;
@@ -136,11 +136,18 @@ namespace Monitor.Forms
                     }
 
                 // WM_MOVING arrives repeatedly during a drag, so the clip is applied again on each
-                // one. Before the first qualifying 0x161 message, cursorClip is Empty, and setting
+                // one. Before the first qualifying 0xA1 message, cursorClip is Empty, and setting
                 // an empty Cursor.Clip leaves the cursor unclipped.
                 case 0x0216:
                     {
                         Cursor.Clip = cursorClip;
+                        break;
+                    }
+
+                // WM_EXITSIZEMOVE: the drag is over, so the cursor is set free again.
+                case 0x0232:
+                    {
+                        Cursor.Clip = Rectangle.Empty;
                         break;
                     }
             }
@@ -269,9 +276,11 @@ namespace Monitor.Forms
                 foreach (DatabaseHelper.GetObjectStateStruct rowData in Task.Factory.StartNew(
                                 () => DatabaseHelper.GetObjectsState(nIDSignals)).Result)
                 {
+                    // A row is added once, when its object's region is one of the selected parts.
                     string[] regions = Regex.Split(this.frmMain.current_regions, @"\W+");
                     foreach (string sRegions in regions)
                     {
+                        if (rowData.region != sRegions) continue;
                         DataGridViewRow row;
                         if (this.objectsStates.Rows.Count == 0)
                         {
@@ -312,6 +321,7 @@ namespace Monitor.Forms
                             this.Text = LocaleStrings.frmChildAlarmStates.Replace("%", this.objectsStates.Rows.Count.ToString());
                             Application.DoEvents();
                         }
+                        break;
                     }
                 }
             }

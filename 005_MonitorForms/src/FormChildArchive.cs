@@ -24,7 +24,8 @@ namespace Monitor.Forms
 		private const int SC_MOVE = 0xF010;
 		private const int WM_NCLBUTTONDOWN = 0x00A1;
 		private const int HTCAPTION = 0x0002;
-		private const int WM_EXITSIZEMOVE = 0x0216;
+		private const int WM_MOVING = 0x0216;
+		private const int WM_EXITSIZEMOVE = 0x0232;
 		
 		private string currentLanguage = ConfigurationManager.AppSettings["lang"];
 		private System.Drawing.Size minSize;
@@ -38,7 +39,7 @@ namespace Monitor.Forms
 		
 		private string scheduleMess = string.Empty;
 		/// <summary>
-		/// Captured once when the form is created; schedule windows are looked up for this day.
+		/// Taken again at each pass over new signals; schedule windows are looked up for this day.
 		/// </summary>
 		private DayOfWeek dow = DateTime.Now.DayOfWeek;
 		
@@ -91,9 +92,13 @@ namespace Monitor.Forms
 						this.cursorClip = Rectangle.FromLTRB(cp.X + r.Left - s.Left, cp.Y + r.Top - s.Top, cp.X + r.Right - s.Right, cp.Y + r.Bottom - s.Bottom);
 					}
 					break;
-				case WM_EXITSIZEMOVE:
-					// Applies the rectangle computed at the caption press.
+				case WM_MOVING:
+					// Applies the rectangle computed at the caption press while the form moves.
 					Cursor.Clip = this.cursorClip;
+					break;
+				case WM_EXITSIZEMOVE:
+					// The move is over, so the cursor is set free again.
+					Cursor.Clip = Rectangle.Empty;
 					break;
 			}
 			
@@ -324,6 +329,12 @@ namespace Monitor.Forms
 		
 		void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			// A failed fetch leaves the last batch in gad; it is not drawn again.
+			if(e.Error != null) {
+				this.mainForm.to_log("Archives, get signals: " + e.Error.Message);
+				this.timerChekArchive.Enabled = true;
+				return;
+			}
 			// The unfiltered pass is used only for "All Regions" with the filter menu unchecked.
 			if(this.mainForm.current_regions == "All Regions" && mainForm.menuFilter.Checked == false) {
 				this.GetArchive();
@@ -342,6 +353,7 @@ namespace Monitor.Forms
 				long ID = 0;
 				sig = string.Empty;
 				string alarmRestSignals = "1, 2, 3, 12, 13, 20, 23, 24";
+				this.dow = DateTime.Now.DayOfWeek;
 				
 				foreach (DatabaseHelper.GetArchiveData rowData in this.gad)
 				{
@@ -497,7 +509,7 @@ namespace Monitor.Forms
 							
 							Row.DefaultCellStyle.BackColor = Color.FromArgb(taskGetColor.Result);
 							
-							if(alarmRestSignals.Contains(rowData.id_signal.ToString()) &&
+							if(Regex.IsMatch(alarmRestSignals, @"\b" + rowData.id_signal + @"\b") &&
 							   rowData.alarm == 0 && play_alarm > 0)
 							{
 								Task<int> taskMesMessage = Task.Factory.StartNew(() => {
@@ -578,7 +590,7 @@ namespace Monitor.Forms
 						// Newest rows go on top.
 						this.objectsDataGridView.Rows.Insert(0, Row);
 						
-						if(alarmRestSignals.Contains(rowData.id_signal.ToString()) &&
+						if(Regex.IsMatch(alarmRestSignals, @"\b" + rowData.id_signal + @"\b") &&
 						   rowData.alarm == 0 && play_alarm > 0 && rowData.is_react == 0 && play_alarm == 2 &&
 						   rowData.is_active == 1 && rowData.is_service == 0 && ID > 0 && react == "Manual") {
 							
@@ -653,6 +665,7 @@ namespace Monitor.Forms
 				long ID = 0;
 				sig = string.Empty;
 				string alarmRestSignals = "1, 2, 3, 12, 13, 20, 23, 24";
+				this.dow = DateTime.Now.DayOfWeek;
 				
 				foreach (DatabaseHelper.GetArchiveData rowData in this.gad)
 				{
@@ -801,7 +814,7 @@ namespace Monitor.Forms
 									
 									Row.DefaultCellStyle.BackColor = Color.FromArgb(taskGetColor.Result);
 									
-									if(alarmRestSignals.Contains(rowData.id_signal.ToString()) &&
+									if(Regex.IsMatch(alarmRestSignals, @"\b" + rowData.id_signal + @"\b") &&
 									   rowData.alarm == 0 && play_alarm > 0) {
 										
 										Task<int> taskMesMessage = Task.Factory.StartNew(() => {
@@ -871,7 +884,7 @@ namespace Monitor.Forms
 								
 								this.objectsDataGridView.Rows.Insert(0, Row);
 								
-								if(alarmRestSignals.Contains(rowData.id_signal.ToString()) &&
+								if(Regex.IsMatch(alarmRestSignals, @"\b" + rowData.id_signal + @"\b") &&
 								   rowData.alarm == 0 && play_alarm > 0 && rowData.is_react == 0 && play_alarm == 2 &&
 								   rowData.is_active == 1 && rowData.is_service == 0 && ID > 0 && react == "Manual") {
 									

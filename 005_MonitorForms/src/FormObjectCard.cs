@@ -72,7 +72,10 @@ namespace Monitor.Forms
             GetMessages();
         }
 
-        /// <summary>Returns the id the statement generated, or 0 when it failed.</summary>
+        /// <summary>
+        /// Returns the id the statement generated; a failure is logged and thrown on to the dialog
+        /// that saves.
+        /// </summary>
         public long ExecuteQuery(string qry)
         {
             try
@@ -82,7 +85,7 @@ namespace Monitor.Forms
             catch (Exception exp)
             {
                 frmMain.to_log("Object card, MySQL qry: " + exp.Message);
-                return 0;
+                throw;
             }
         }
 

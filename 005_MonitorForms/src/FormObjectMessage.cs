@@ -89,15 +89,25 @@ namespace Monitor.Forms
                     textRestoreCode.Text = restoreHex;
                 }
 
+                // The signal's selection above may have ticked both boxes; the message's own
+                // flags decide.
                 if (fc.test_flag == 1)
                 {
                     checkTest.Checked = true;
                     textTest.Text = fc.test.ToString();
                 }
+                else
+                {
+                    checkTest.Checked = false;
+                }
 
                 if (fc.flag == 1)
                 {
                     checkRest.Checked = true;
+                }
+                else
+                {
+                    checkRest.Checked = false;
                 }
 
                 if (fc.is_al_info == 1)
@@ -130,12 +140,21 @@ namespace Monitor.Forms
             int index = comboSignal.SelectedIndex;
             if (fc.is_sia == 0 && fc.is_cid == 0)
             {
-                int alarmHex = int.Parse(textAlarmCode.Text, System.Globalization.NumberStyles.HexNumber);
-                Console.WriteLine(alarmHex);
-                code_al = alarmHex;
-                int restoreHex = int.Parse(textRestoreCode.Text, System.Globalization.NumberStyles.HexNumber);
-                Console.WriteLine(restoreHex);
-                code_rest = restoreHex;
+                try
+                {
+                    int alarmHex = int.Parse(textAlarmCode.Text, System.Globalization.NumberStyles.HexNumber);
+                    Console.WriteLine(alarmHex);
+                    code_al = alarmHex;
+                    int restoreHex = int.Parse(textRestoreCode.Text, System.Globalization.NumberStyles.HexNumber);
+                    Console.WriteLine(restoreHex);
+                    code_rest = restoreHex;
+                }
+                catch (Exception ex)
+                {
+                    // A code that is not hex leaves the dialog open to be put right.
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
             }
             else
             {
@@ -162,7 +181,12 @@ namespace Monitor.Forms
                 frmObjectCard.ExecuteQuery(sql);
                 frmObjectCard.GetMessages();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // The dialog stays open, so a failed save is not taken for a saved one.
+                MessageBox.Show(ex.Message);
+                return;
+            }
             Close();
         }
 
@@ -175,10 +199,13 @@ namespace Monitor.Forms
                 {
                     if (index == comboSignal.SelectedIndex)
                     {
+                        // A message that is neither CID nor SIA keeps its codes in hex, as the save
+                        // reads them.
+                        bool hex = fc.is_sia == 0 && fc.is_cid == 0;
                         textAlarmMessage.Text = gp.msg_al;
-                        textAlarmCode.Text = gp.code_al.ToString();
+                        textAlarmCode.Text = hex ? gp.code_al.ToString("X2") : gp.code_al.ToString();
                         textRestoreMessage.Text = gp.msg_rest;
-                        textRestoreCode.Text = gp.code_rest.ToString();
+                        textRestoreCode.Text = hex ? gp.code_rest.ToString("X2") : gp.code_rest.ToString();
                         if (gp.test_flag == 1)
                         {
                             checkTest.Checked = true;

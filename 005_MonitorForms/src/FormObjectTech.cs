@@ -120,7 +120,12 @@ namespace Monitor.Forms
                 frmObjectCard.ExecuteQuery(sql);
                 frmObjectCard.GetTech();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // The dialog stays open, so a failed save is not taken for a saved one.
+                MessageBox.Show(ex.Message);
+                return;
+            }
             Close();
         }
     }

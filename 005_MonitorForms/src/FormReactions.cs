@@ -78,8 +78,8 @@ namespace Monitor.Forms
             connString = DatabaseHelper.GetConnString();
             conn = new MySqlConnection(connString);
 
-            DateTime _dt = DateTime.Now;
-            // The archive table is picked from the current clock's year and month in yyyyMM form.
+            DateTime _dt = DateTime.ParseExact(_date, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            // The archive table is picked from the alarm time's year and month in yyyyMM form.
             a_table = String.Format("archiv_{0:yyyyMM}", _dt);
             this.Text = obj_num + " - " + obj_name + " - " + obj_mess;
             // The time text must match dd.MM.yyyy HH:mm:ss exactly or ParseExact throws; the
@@ -160,6 +160,8 @@ namespace Monitor.Forms
 			}
             catch (Exception exc)
             {
+                // Closing the connection also closes a reader left open, so the save can open it.
+                CloseConnection();
                 frmMain.to_log("Reactions: " + exc.Message);
             }
         }

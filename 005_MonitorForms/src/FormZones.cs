@@ -61,9 +61,18 @@ namespace Monitor.Forms
                 sql = string.Format("UPDATE zones SET id_obj = {0}, place = \"{1}\", zone = \"{2}\" WHERE id = {3}",
                     id_object, MysqlEscape(tName.Text), MysqlEscape(tZone.Text), id);
             }
-            frmObjectCard.ExecuteQuery(sql);
-            // Reloads the card's zone list after the write so the change shows at once.
-            frmObjectCard.GetZones();
+            try
+            {
+                frmObjectCard.ExecuteQuery(sql);
+                // Reloads the card's zone list after the write so the change shows at once.
+                frmObjectCard.GetZones();
+            }
+            catch (Exception ex)
+            {
+                // The dialog stays open, so a failed save is not taken for a saved one.
+                MessageBox.Show(ex.Message);
+                return;
+            }
             Close();
         }
 

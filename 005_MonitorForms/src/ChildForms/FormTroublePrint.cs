@@ -28,6 +28,10 @@ namespace Monitor.Forms.ChildForms {
         /// Zero-based. Page 0 is displayed as 1.
         /// </summary>
         long currentPage = 0;
+        /// <summary>
+        /// Rows at the start date that an earlier page already showed; the query skips them.
+        /// </summary>
+        int currentSkip = 0;
 
         int totalPages = 1;
 
@@ -328,15 +332,15 @@ namespace Monitor.Forms.ChildForms {
                 if (conn.State == ConnectionState.Open) {
                     // The date strings and the object filter are put into the SQL text. The dates
                     // come from DateTime formatting, and the ids went through MysqlEscape. LIMIT
-                    // caps each page at MAX_RECORDS rows.
-                    this.cmd.CommandText = string.Format("{0}{1} LIMIT {2:d}",
+                    // skips the rows an earlier page showed and caps each page at MAX_RECORDS rows.
+                    this.cmd.CommandText = string.Format("{0}{1} LIMIT {3:d}, {2:d}",
                                                          GetQuerySelectedValues(),
                                                          GetQueryConditions(
                                                              TABLE,
                                                              this.currentQueryStartDate,
                                                              this.currentQueryEndDate,
                                                              this.objects),
-                                                         MAX_RECORDS);
+                                                         MAX_RECORDS, this.currentSkip);
 
                     MySqlDataAdapter adapter = new MySqlDataAdapter(this.cmd);
                     DataTable table = new DataTable();
@@ -360,6 +364,9 @@ namespace Monitor.Forms.ChildForms {
                             // trouble date (column 2, data_trouble).
                             processedPages.Add(new ProcessedPage {
                                 PageNumber = this.currentPage,
+                                // The skip holds only while the page begins at its query's start date.
+                                Skip = GenerateDBFriendlyDate(gridTroubles.Rows[0].Cells[2].Value.ToString())
+                                    == this.currentQueryStartDate ? this.currentSkip : 0,
                                 StartDate = GenerateDBFriendlyDate(
                                     gridTroubles.Rows[0].Cells[2].Value.ToString()),
                                 EndDate = GenerateDBFriendlyDate(
@@ -478,7 +485,7 @@ namespace Monitor.Forms.ChildForms {
                 "                        WHERE t.date_trouble >= '{1}'\r\n" +
                 "                          AND t.date_trouble <= '{2}'\r\n" +
                 "                            {3}\r\n" +
-                "                        ORDER BY t.date_trouble ASC", table, msql_tf, msql_tt, objects);
+                "                        ORDER BY t.date_trouble ASC, t.id ASC", table, msql_tf, msql_tt, objects);
 
             return query;
         }
@@ -521,7 +528,7 @@ namespace Monitor.Forms.ChildForms {
 
                 long countVal = 0;
                 try {
-                    if (conn.State == ConnectionState.Open) {
+                    if (connSub.State == ConnectionState.Open) {
                         cmdSub.CommandText = baseQuery;
                         MySqlDataReader dr = cmdSub.ExecuteReader();
 
@@ -538,9 +545,9 @@ namespace Monitor.Forms.ChildForms {
                     return;
                 }
 
-                // Count divided by 500, plus one, then rounded. For example, 1200 records give 2.4
-                // + 1 = 3.4, which rounds to 3 pages. 0 records give 1 page.
-                this.totalPages = (int)Math.Round(((double)this.totalRepliesInReport / (double)MAX_RECORDS) + 1);
+                // Count divided by 500, rounded up. For example, 1200 records give 3 pages and 1000
+                // give 2. 0 records give 1 page.
+                this.totalPages = Math.Max(1, (int)Math.Ceiling((double)this.totalRepliesInReport / (double)MAX_RECORDS));
 
                 // Controls belong to the UI thread, so each change goes through Invoke. Invoke
                 // blocks this thread until the UI has applied it.
@@ -562,6 +569,8 @@ namespace Monitor.Forms.ChildForms {
                 });
             } catch (MySqlException ex) {
                 MessageBox.Show(ex.Message);
+            } catch (InvalidOperationException) {
+                // The form was closed before the count came back; there is nothing left to show it.
             } finally {
                 if (cmdSub != null) cmdSub.Dispose();
                 if (connSub != null && connSub.State == ConnectionState.Open) {
@@ -581,29 +590,37 @@ namespace Monitor.Forms.ChildForms {
         }
 
         /// <summary>
-        /// currentPage is zero-based and is shown plus one. A page not yet visited starts from the
-        /// last shown row's trouble date and runs to the original end date.
+        /// currentPage is zero-based and is shown plus one, so the last page is totalPages - 1. A
+        /// page not yet visited starts from the last shown row's trouble date, past the rows of
+        /// that date already shown, and runs to the original end date.
         /// </summary>
         private void PageRightBtn_Click(object sender, EventArgs e) {
-            if (this.totalPages > this.currentPage) {
+            if (this.totalPages - 1 > this.currentPage) {
                 this.currentPage++;
                 ProcessedPage processedPage = GetProcessedPageByNumber(this.currentPage);
                 if (processedPage != null) {
                     this.currentQueryStartDate = processedPage.StartDate;
                     this.currentQueryEndDate = processedPage.EndDate;
+                    this.currentSkip = processedPage.Skip;
                     GetTroubles();
                 } else {
                     int lastIndex = gridTroubles.Rows.Count - 1;
                     if (-1 != lastIndex) {
-                        this.currentQueryStartDate = GenerateDBFriendlyDate(
+                        string lastDate = GenerateDBFriendlyDate(
                                             gridTroubles.Rows[lastIndex].Cells[2].Value.ToString());
+                        int shown = 0;
+                        foreach (DataGridViewRow row in gridTroubles.Rows) {
+                            if (GenerateDBFriendlyDate(row.Cells[2].Value.ToString()) == lastDate) shown++;
+                        }
+                        this.currentSkip = (this.currentQueryStartDate == lastDate ? this.currentSkip : 0) + shown;
+                        this.currentQueryStartDate = lastDate;
                         this.currentQueryEndDate = this.originalQueryEndDate;
                         GetTroubles();
                     }
                 }
                 this.PageLeftBtn.Enabled = true;
                 this.CurrentPageTB.Text = string.Format("{0:d}", (this.currentPage + 1));
-                if (this.totalPages == this.currentPage) {
+                if (this.totalPages - 1 == this.currentPage) {
                     this.PageRightBtn.Enabled = false;
                 }
                 return;
@@ -618,6 +635,7 @@ namespace Monitor.Forms.ChildForms {
                 if (processedPage != null) {
                     this.currentQueryStartDate = processedPage.StartDate;
                     this.currentQueryEndDate = this.originalQueryEndDate;
+                    this.currentSkip = processedPage.Skip;
                     GetTroubles();
 
                     this.PageRightBtn.Enabled = true;
