@@ -40,11 +40,10 @@ namespace MainUtils
             }
         }
         
-        public static int IniWriteValue(string Section, string Key, string Value, string p)
+        public static int IniWriteValue(string Section, string Key, string Value, string filePath)
         {
-            WritePrivateProfileString(Section, Key, Value, p);
-            int error = Marshal.GetLastWin32Error();
-            return error;
+            WritePrivateProfileString(Section, Key, Value, filePath);
+            return Marshal.GetLastWin32Error();
         }
 
         public static string IniReadValue(string Section, string Key)

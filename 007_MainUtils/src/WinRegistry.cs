@@ -16,10 +16,10 @@ namespace MainUtils
         {
             Type thisType = typeof(WinRegistry);
             PropertyInfo[] subkeys = thisType.GetProperties(BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly);
-            foreach (PropertyInfo memberName in subkeys)
+            foreach (PropertyInfo property in subkeys)
             {
-                string mname = memberName.GetValue(thisType,null).ToString();
-                string subkey = string.Format("Software\\Tortabex Electronics\\{0}", mname);
+                string keyName = property.GetValue(thisType,null).ToString();
+                string subkey = string.Format("Software\\Tortabex Electronics\\{0}", keyName);
                 RegistryKey rk = Registry.CurrentUser.OpenSubKey(subkey);
                 if (rk == null) rk = Registry.CurrentUser.CreateSubKey(subkey);
                 rk.Close();
@@ -63,7 +63,7 @@ namespace MainUtils
         {
             CheckRegistryKeys();
             List<GetUserStruct> users = new List<GetUserStruct>();
-            string subkey = string.Format("Software\\Tortabex Electronics\\UserSettings");
+            string subkey = "Software\\Tortabex Electronics\\UserSettings";
             RegistryKey rk = Registry.CurrentUser.OpenSubKey(subkey);
             foreach (string userid in rk.GetSubKeyNames())
             {
@@ -143,7 +143,7 @@ namespace MainUtils
             int maxid = 0;
             int subid = 0;
             CheckRegistryKeys();
-            string subkey = string.Format("Software\\Tortabex Electronics\\UserSettings");
+            string subkey = "Software\\Tortabex Electronics\\UserSettings";
             RegistryKey rk = Registry.CurrentUser.OpenSubKey(subkey);
             foreach (string userid in rk.GetSubKeyNames())
             {
@@ -172,7 +172,7 @@ namespace MainUtils
             GetDatabaseStruct database = new GetDatabaseStruct();
             try
             {
-                string subkey = string.Format("Software\\Tortabex Electronics\\Database");
+                string subkey = "Software\\Tortabex Electronics\\Database";
                 RegistryKey rk = Registry.CurrentUser.OpenSubKey(subkey,true);
                 // CheckRegistryKeys has made the key already, so an empty one takes the defaults.
                 if (rk == null || rk.GetValue("host") == null) {
@@ -206,12 +206,10 @@ namespace MainUtils
         {
             bool login = false;
             CheckRegistryKeys();
-            string subkey = string.Format("Software\\Tortabex Electronics\\UserSettings");
+            string subkey = "Software\\Tortabex Electronics\\UserSettings";
             RegistryKey rk = Registry.CurrentUser.OpenSubKey(subkey);
             foreach (string userid in rk.GetSubKeyNames())
             {
-                GetUserStruct getUser = new GetUserStruct();
-                getUser.id = userid;
                 string userkey = subkey + "\\" + userid;
                 RegistryKey userkeyobj = Registry.CurrentUser.OpenSubKey(userkey, true);
                 if (userkeyobj.GetValue("user").ToString() == user &&
@@ -239,7 +237,7 @@ namespace MainUtils
         public static void SetdataBase(GetDatabaseStruct data)
         {
             CheckRegistryKeys();
-            string subkey = string.Format("Software\\Tortabex Electronics\\Database");
+            string subkey = "Software\\Tortabex Electronics\\Database";
             RegistryKey rk = Registry.CurrentUser.OpenSubKey(subkey,true);
             rk.SetValue("user", data.user);
             rk.SetValue("pass", data.pass);
