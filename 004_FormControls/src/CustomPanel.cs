@@ -198,7 +198,7 @@ namespace FormControls
 		/// Wired to innerPanel, which covers the whole client area, so the user control itself does
 		/// not see the pointer. Only button style changes colours.
 		/// </summary>
-		private void PanelList_MouseEnter(object sender, System.EventArgs e)
+		private void innerPanel_MouseEnter(object sender, System.EventArgs e)
 		{
 			if(this.isButtonStyle)
 			{
@@ -211,7 +211,7 @@ namespace FormControls
 			}
 		}
 
-		private void PanelList_MouseLeave(object sender, System.EventArgs e)
+		private void innerPanel_MouseLeave(object sender, System.EventArgs e)
 		{
 			if(this.isButtonStyle)
 			{
@@ -261,8 +261,8 @@ namespace FormControls
 			this.innerPanel.Size = new System.Drawing.Size(311, 148);
 			this.innerPanel.TabIndex = 0;
 
-			this.innerPanel.MouseEnter+=new System.EventHandler(this.PanelList_MouseEnter);
-			this.innerPanel.MouseLeave+=new System.EventHandler(this.PanelList_MouseLeave);
+			this.innerPanel.MouseEnter+=new System.EventHandler(this.innerPanel_MouseEnter);
+			this.innerPanel.MouseLeave+=new System.EventHandler(this.innerPanel_MouseLeave);
 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
