@@ -1,10 +1,10 @@
 namespace DalvoVia
 {
+    /// <summary>
+    /// Holds the alarm text and the restore text for one event code.
+    /// </summary>
     class ContactID
     {
-        /// <summary>
-        /// Holds the alarm text and the restore text for one event code.
-        /// </summary>
         public bool has_cid { get; set; }
         public int cid { get; set; }
         public string msgAl { get; set; }
