@@ -41,7 +41,7 @@ namespace RemoveMySQL
             {
                 // Shows only the message text, so a missing script or refused elevation is
                 // reported without a stack trace.
-                MessageBox.Show(e.Message.ToString());
+                MessageBox.Show(e.Message);
             }
         }
 
