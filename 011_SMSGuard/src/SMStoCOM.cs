@@ -86,11 +86,11 @@ namespace SMSGuard
         private void timer_Tick(object sender, EventArgs e)
         {
             UpdateInfo upInfo = new UpdateInfo();
-            char x = (char)20;
+            char ctrlT = (char)20;
             // 4 + 11 + 1 + 4 + 1 + 1 = 22 characters ending in CTRL+T and '\r'. WriteLine then
             // appends com2.NewLine. A closed port (COM0 or a failed open) is not polled; the lock
             // keeps the poll and a forwarded frame from interleaving.
-            poll = "1011" + "           " + "@" + "    " + x + "\r";
+            poll = "1011" + "           " + "@" + "    " + ctrlT + "\r";
             lock (com2)
             {
                 if (com2.IsOpen) com2.WriteLine(poll);
@@ -106,19 +106,17 @@ namespace SMSGuard
         {
             try
             {
-                List<string> computer1 = new List<string>();
                 theSerialPort = System.IO.Ports.SerialPort.GetPortNames();
-                computer1 = theSerialPort.ToList();
+                List<string> ports1 = theSerialPort.ToList();
                 // "NONE" at index 0 is the fallback selection when the saved port is not present
                 // on this machine.
-                computer1.Insert(0, "NONE");
-                theSerialPort = computer1.ToArray();
+                ports1.Insert(0, "NONE");
+                theSerialPort = ports1.ToArray();
 
-                List<string> computer2 = new List<string>();
                 theSerialPort2 = System.IO.Ports.SerialPort.GetPortNames();
-                computer2 = theSerialPort2.ToList();
-                computer2.Insert(0, "NONE");
-                theSerialPort2 = computer2.ToArray();
+                List<string> ports2 = theSerialPort2.ToList();
+                ports2.Insert(0, "NONE");
+                theSerialPort2 = ports2.ToArray();
             }
             catch (Exception ex)
             {
@@ -139,42 +137,42 @@ namespace SMSGuard
                 cb_com2.SelectedIndex = 0;
                 cb_speed2.SelectedItem = "9600";
                 // -1 means the saved name is absent or null. Index 0 then selects "NONE".
-                int jj = Array.IndexOf(theSerialPort, comNAME);
-                int jj2 = Array.IndexOf(theSerialPort2, comNAME2);
-                if (jj == -1)
+                int index = Array.IndexOf(theSerialPort, comNAME);
+                int index2 = Array.IndexOf(theSerialPort2, comNAME2);
+                if (index == -1)
                 {
                     cb_com.SelectedIndex = 0;  // COM не найден
                 }
                 else
                 {
-                    cb_com.SelectedIndex = jj;
+                    cb_com.SelectedIndex = index;
                 }
-                if (jj2 == -1)
+                if (index2 == -1)
                 {
                     cb_com2.SelectedIndex = 0;  // COM не найден
                 }
                 else
                 {
-                    cb_com2.SelectedIndex = jj2;
+                    cb_com2.SelectedIndex = index2;
                 }
-                jj = Array.IndexOf(theSerialSpeeds, comSPEED);
-                jj2 = Array.IndexOf(theSerialSpeeds2, comSPEED2);
-                if (jj == -1)
+                index = Array.IndexOf(theSerialSpeeds, comSPEED);
+                index2 = Array.IndexOf(theSerialSpeeds2, comSPEED2);
+                if (index == -1)
                 {
                     cb_speed.SelectedItem = "115200";
                 }
                 else
                 {
-                    cb_speed.SelectedIndex = jj;
+                    cb_speed.SelectedIndex = index;
                 }
 
-                if (jj2 == -1)
+                if (index2 == -1)
                 {
                     cb_speed2.SelectedItem = "9600";
                 }
                 else
                 {
-                    cb_speed2.SelectedIndex = jj2;
+                    cb_speed2.SelectedIndex = index2;
                 }
 
             }
@@ -364,15 +362,13 @@ namespace SMSGuard
             }
             catch (ConfigurationException ex)
             {
-                to_log(ex.Message.ToString());
+                to_log(ex.Message);
             }
         }
 
         private void to_log(string message)
         {
-            DateTime tt_time;
-            tt_time = new DateTime();
-            tt_time = DateTime.Now;
+            DateTime tt_time = DateTime.Now;
 
             try
             {
@@ -391,9 +387,7 @@ namespace SMSGuard
 
         private void to_debug(string message)
         {
-            DateTime tt_time;
-            tt_time = new DateTime();
-            tt_time = DateTime.Now;
+            DateTime tt_time = DateTime.Now;
 
             try
             {
@@ -603,12 +597,11 @@ namespace SMSGuard
 
         private void com1_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            // This local hides the field of the same name that UpdateForm uses.
-            bool flag = false;
+            bool inFrame = false;
             int num = 0;
-            string hex = string.Empty;
+            string frame = string.Empty;
             string data_com1 = string.Empty;
-            char x = (char)20; //CTRL+T
+            char ctrlT = (char)20; //CTRL+T
             try
             {
                 // ReadLine waits for NewLine ("\n" by default) or times out after 300 ms. On
@@ -624,8 +617,8 @@ namespace SMSGuard
                 // For "+CMTI: \"SM\",3\r" the comma is at 11, giving "3\r". int.TryParse allows
                 // the trailing '\r'. With no comma the whole line is taken, the parse fails, and
                 // the error is logged.
-                string l1 = data_com1.Substring(data_com1.IndexOf(',') + 1, data_com1.Length - 1 - data_com1.IndexOf(','));
-                int.TryParse(l1, out num);
+                string smsIndex = data_com1.Substring(data_com1.IndexOf(',') + 1, data_com1.Length - 1 - data_com1.IndexOf(','));
+                int.TryParse(smsIndex, out num);
                 if (num > 0)
                 {
                     last_sms = num;
@@ -635,7 +628,7 @@ namespace SMSGuard
                 }
                 else
                 {
-                    to_log("Error parse sms num: " + l1);
+                    to_log("Error parse sms num: " + smsIndex);
                 }
                 Thread.Sleep(100);
             }
@@ -647,29 +640,29 @@ namespace SMSGuard
                     // Each 'S' starts the frame again, so text before it is dropped.
                     if (c == 'S') 
                     {
-                        flag = true;
-                        hex = string.Empty;
+                        inFrame = true;
+                        frame = string.Empty;
                     }
-                    if (flag == true)
+                    if (inFrame == true)
                     {
-                        hex += c;
+                        frame += c;
                     }
                     if (c == ')')
                     {
-                        flag = false;
+                        inFrame = false;
                         // A frame is forwarded only when it is exactly 19 characters from 'S' to
                         // ')' inclusive. With CTRL+T appended it becomes 20.
-                        if (hex.Length == 19)
+                        if (frame.Length == 19)
                         {
-                            hex += x;
+                            frame += ctrlT;
                             // process_message sees the frame before the bracket rewrite, so its
                             // offsets refer to the original characters.
-                            process_message(hex); 
+                            process_message(frame); 
                             // The output uses '[', '|' and ']' in place of '(', '/' and ')'.
-                            hex = hex.Replace('(', '[').Replace('/', '|').Replace(')', ']');
+                            frame = frame.Replace('(', '[').Replace('/', '|').Replace(')', ']');
                             try
                             {
-                                lock (com2) com2.WriteLine(hex + '\r');
+                                lock (com2) com2.WriteLine(frame + '\r');
                             }
                             catch (Exception ex)
                             {
@@ -717,12 +710,12 @@ namespace SMSGuard
                     string work_mode = response.Substring(3, 1);
                     string zone = response.Substring(12, 2);
                     string event_code = response.Substring(14, 4);
-                    int i = 0;
-                    int j = 0;
-                    int k = 0;
-                    int.TryParse(account, out j);
-                    int.TryParse(work_mode, out k);
-                    int.TryParse(event_code, out i);
+                    int eventNumber = 0;
+                    int accountNumber = 0;
+                    int modeNumber = 0;
+                    int.TryParse(account, out accountNumber);
+                    int.TryParse(work_mode, out modeNumber);
+                    int.TryParse(event_code, out eventNumber);
 
                     // With debug on, the frame was already shown above, so it appears only once
                     // either way.
