@@ -6,11 +6,6 @@ using System.Linq;
 using MainUtils;
 using MySql.Data.MySqlClient;
 
-// FormChildAlarmState names this namespace in a using directive.
-namespace Monitor.DatabaseHelper
-{
-}
-
 namespace Monitor.Forms
 {
     /// <summary>

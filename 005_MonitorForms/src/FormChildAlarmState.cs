@@ -2,7 +2,6 @@ namespace Monitor.Forms
 {
     using Microsoft.VisualBasic;
     using MySql.Data.MySqlClient;
-    using Monitor.DatabaseHelper;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -20,6 +19,13 @@ namespace Monitor.Forms
     /// </summary>
     public class FormChildAlarmState : Form
     {
+        private const int WM_SYSCOMMAND = 0x0112;
+        private const int SC_MOVE = 0xF010;
+        private const int WM_NCLBUTTONDOWN = 0x00A1;
+        private const int HTCAPTION = 0x0002;
+        private const int WM_MOVING = 0x0216;
+        private const int WM_EXITSIZEMOVE = 0x0232;
+
         private IContainer components = null;
         public string connString;
         private Rectangle cursorClip = Rectangle.Empty;
@@ -74,8 +80,8 @@ namespace Monitor.Forms
             this.MaximumSize = this.MinimumSize = this.Size;
             this.connString = DatabaseHelper.GetConnString();
             this.conn = new MySqlConnection(this.connString);
-            ToolTip toolTip2 = new ToolTip();
-            toolTip2.SetToolTip(this.btnAlarm, "No Alarm Restore message");
+            ToolTip tipAlarm = new ToolTip();
+            tipAlarm.SetToolTip(this.btnAlarm, "No Alarm Restore message");
             ToolTip tipTest = new ToolTip();
             tipTest.SetToolTip(this.btnTest, "No TEST or Communication message");
             ToolTip tipSOS = new ToolTip();
@@ -96,24 +102,24 @@ namespace Monitor.Forms
         {
             switch (message.Msg)
             {
-                case 0x112:
+                case WM_SYSCOMMAND:
                     {
                         // The low four bits of the system-command code are used by Windows itself,
                         // so they are masked off before comparing with SC_MOVE. Returning without
                         // calling base.WndProc drops the move request, so the title bar cannot
                         // drag the window while it is locked.
-                        if ((message.WParam.ToInt32() & 0xFFF0) == 0xF010 && this.disableMove) // SC_MOVE
+                        if ((message.WParam.ToInt32() & 0xFFF0) == SC_MOVE && this.disableMove)
                         {
                             return;
                         }
                         break;
                     }
 
-                case 0xA1: // WM_NCLBUTTONDOWN
+                case WM_NCLBUTTONDOWN:
                     {
-                        // The clip is computed only when wParam is 2 (HTCAPTION). Other values keep
-                        // the previous rectangle.
-                        if (message.WParam.ToInt32() == 2)
+                        // The clip is computed only when wParam is HTCAPTION. Other values keep the
+                        // previous rectangle.
+                        if (message.WParam.ToInt32() == HTCAPTION)
                         {
                             Point cursor = Cursor.Position;
                             Rectangle parent = this.Parent.ClientRectangle;
@@ -136,16 +142,16 @@ namespace Monitor.Forms
                     }
 
                 // WM_MOVING arrives repeatedly during a drag, so the clip is applied again on each
-                // one. Before the first qualifying 0xA1 message, cursorClip is Empty, and setting
+                // one. Before the first qualifying WM_NCLBUTTONDOWN, cursorClip is Empty, and setting
                 // an empty Cursor.Clip leaves the cursor unclipped.
-                case 0x0216:
+                case WM_MOVING:
                     {
                         Cursor.Clip = cursorClip;
                         break;
                     }
 
-                // WM_EXITSIZEMOVE: the drag is over, so the cursor is set free again.
-                case 0x0232:
+                // The drag is over, so the cursor is set free again.
+                case WM_EXITSIZEMOVE:
                     {
                         Cursor.Clip = Rectangle.Empty;
                         break;
@@ -292,7 +298,7 @@ namespace Monitor.Forms
                         {
                             row = (DataGridViewRow)this.objectsStates.Rows[0].Clone();
                         }
-                        if (rowData.id_signal > 0U)
+                        if (rowData.id_signal > 0)
                         {
                             Task<Stream> t = Task.Factory.StartNew(() => DatabaseHelper.GetOneBlob(
                                 "SELECT image FROM signals_parameters WHERE id_sig = " + rowData.id_signal.ToString()));
@@ -357,7 +363,7 @@ namespace Monitor.Forms
                     {
                         row = (DataGridViewRow)this.objectsStates.Rows[0].Clone();
                     }
-                    if (rowData.id_signal > 0U)
+                    if (rowData.id_signal > 0)
                     {
                         Task<Stream> t = Task.Factory.StartNew(() => DatabaseHelper.GetOneBlob(
                                 "SELECT image FROM signals_parameters WHERE id_sig = " + rowData.id_signal.ToString()));
@@ -394,64 +400,64 @@ namespace Monitor.Forms
 
         private void btnTest_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 11, 14, 21, 16 };
-            Grid_filter(testArray);
+            int[] signalIds = { 11, 14, 21, 16 };
+            Grid_filter(signalIds);
         }
 
         private void btnBattery_Click(object sender, EventArgs e)
         {
-            int[] testArray = {8};
-            Grid_filter(testArray);
+            int[] signalIds = {8};
+            Grid_filter(signalIds);
         }
 
         private void btnAlarm_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 1, 24, 19, 12, 13 };
-            Grid_filter(testArray);
+            int[] signalIds = { 1, 24, 19, 12, 13 };
+            Grid_filter(signalIds);
         }
 
         private void btnACLoss_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 7 };
-            Grid_filter(testArray);
+            int[] signalIds = { 7 };
+            Grid_filter(signalIds);
         }
 
         private void btnSOS_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 3, 23 };
-            Grid_filter(testArray);
+            int[] signalIds = { 3, 23 };
+            Grid_filter(signalIds);
         }
 
         private void btnFire_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 2 };
-            Grid_filter(testArray);
+            int[] signalIds = { 2 };
+            Grid_filter(signalIds);
         }
 
         private void btnSabotage_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 4, 20 };
-            Grid_filter(testArray);
+            int[] signalIds = { 4, 20 };
+            Grid_filter(signalIds);
         }
 
         private void btnConnection_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 5, 6, 15 };
-            Grid_filter(testArray);
+            int[] signalIds = { 5, 6, 15 };
+            Grid_filter(signalIds);
         }
 
         private void btnSchedule_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 17 };
-            Grid_filter(testArray);
+            int[] signalIds = { 17 };
+            Grid_filter(signalIds);
         }
 
         private void btnOpenObject_Click(object sender, EventArgs e)
         {
-            int[] testArray = { 9 };
+            int[] signalIds = { 9 };
             // This calls OpenedObjects directly instead of Grid_filter, so the region selection
             // has no effect on this button.
-            this.OpenedObjects(testArray);
+            this.OpenedObjects(signalIds);
         }
 
         
@@ -478,7 +484,7 @@ namespace Monitor.Forms
                     {
                         row = (DataGridViewRow)this.objectsStates.Rows[0].Clone();
                     }
-                    if (rowData.id_signal > 0U)
+                    if (rowData.id_signal > 0)
                     {
                         Task<Stream> t = Task.Factory.StartNew(() => DatabaseHelper.GetOneBlob(
                                 "SELECT image FROM signals_parameters WHERE id_sig = " + rowData.id_signal.ToString()));
@@ -527,12 +533,12 @@ namespace Monitor.Forms
             uint objectNum = 0;
             try
             {
-                DataGridViewRow view = this.objectsStates.Rows[e.RowIndex];
+                DataGridViewRow selectedRow = this.objectsStates.Rows[e.RowIndex];
                 if (e.RowIndex > -1)
                 {
                     // If the id cell does not parse, objectNum stays 0 and the card is still
                     // opened with 0.
-                    uint.TryParse(view.Cells[0].Value.ToString(), out objectNum);
+                    uint.TryParse(selectedRow.Cells[0].Value.ToString(), out objectNum);
                     // Only one card is open at a time. While it exists and is not disposed, a
                     // double-click on another row neither opens a second card nor switches the
                     // open one.

@@ -261,8 +261,7 @@ namespace Monitor.Forms
 				// MAX(id) of 125 resumes after id 105, and a MAX of 20 or less starts at 0.
 				if (lastArchiveID  == -1)
 				{
-					DateTime dt = new DateTime();
-					dt = DateTime.Now;
+					DateTime dt = DateTime.Now;
 					// The table name carries the year and month as six digits, so each month is
 					// read from its own table.
 					string table = string.Format("archiv_{0:yyyyMM}", dt);
@@ -274,7 +273,7 @@ namespace Monitor.Forms
 
 					if(taskGetID.Result > 0) {
 						if(taskGetID.Result > 20) {
-							lastArchiveID = ((long)taskGetID.Result) - 20;
+							lastArchiveID = taskGetID.Result - 20;
 						} else {
 							lastArchiveID = 0;
 						}
@@ -550,12 +549,12 @@ namespace Monitor.Forms
 								try {
 									if(this.OpenConnection() == true) {
 										
-										string strInsert = "UPDATE messages SET is_sch = 1, flag = 1, time_al = NOW() WHERE id_obj = @id_obj AND id_sig = 17";
+										string strUpdate = "UPDATE messages SET is_sch = 1, flag = 1, time_al = NOW() WHERE id_obj = @id_obj AND id_sig = 17";
 										
-										MySqlCommand cmdIIR = new MySqlCommand(string.Format(strInsert), this.conn);
-										cmdIIR.Parameters.AddWithValue("@id_obj", rowData.id_object);
+										MySqlCommand cmdUpdate = new MySqlCommand(strUpdate, this.conn);
+										cmdUpdate.Parameters.AddWithValue("@id_obj", rowData.id_object);
 										
-										cmdIIR.ExecuteNonQuery();
+										cmdUpdate.ExecuteNonQuery();
 									}
 								} catch(Exception ex) {
 									this.CloseConnection();
@@ -572,12 +571,12 @@ namespace Monitor.Forms
 								try {
 									if(this.OpenConnection() == true) {
 										
-										string strInsert = "UPDATE messages SET is_sch = 0, flag = 0 WHERE id_obj = @id_obj AND id_sig = 17";
+										string strUpdate = "UPDATE messages SET is_sch = 0, flag = 0 WHERE id_obj = @id_obj AND id_sig = 17";
 										
-										MySqlCommand cmdIIR = new MySqlCommand(string.Format(strInsert), this.conn);
-										cmdIIR.Parameters.AddWithValue("@id_obj", rowData.id_object);
+										MySqlCommand cmdUpdate = new MySqlCommand(strUpdate, this.conn);
+										cmdUpdate.Parameters.AddWithValue("@id_obj", rowData.id_object);
 										
-										cmdIIR.ExecuteNonQuery();
+										cmdUpdate.ExecuteNonQuery();
 									}
 								} catch(Exception ex) {
 									this.CloseConnection();
@@ -849,12 +848,12 @@ namespace Monitor.Forms
 										try {
 											if(this.OpenConnection() == true) {
 												
-												string strInsert = "UPDATE messages SET is_sch = 1, flag = 1, time_al = NOW() WHERE id_obj = @id_obj AND id_sig = 17 LIMIT 1";
+												string strUpdate = "UPDATE messages SET is_sch = 1, flag = 1, time_al = NOW() WHERE id_obj = @id_obj AND id_sig = 17 LIMIT 1";
 												
-												MySqlCommand cmdIIR = new MySqlCommand(string.Format(strInsert), this.conn);
-												cmdIIR.Parameters.AddWithValue("@id_obj", rowData.id_object);
+												MySqlCommand cmdUpdate = new MySqlCommand(strUpdate, this.conn);
+												cmdUpdate.Parameters.AddWithValue("@id_obj", rowData.id_object);
 												
-												cmdIIR.ExecuteNonQuery();
+												cmdUpdate.ExecuteNonQuery();
 											}
 										} catch(Exception ex) {
 											this.CloseConnection();
@@ -867,12 +866,12 @@ namespace Monitor.Forms
 									try {
 										if(this.OpenConnection() == true) {
 											
-											string strInsert = "UPDATE messages SET is_sch = 0, flag = 0 WHERE id_obj = @id_obj AND id_sig = 17";
+											string strUpdate = "UPDATE messages SET is_sch = 0, flag = 0 WHERE id_obj = @id_obj AND id_sig = 17";
 											
-											MySqlCommand cmdIIR = new MySqlCommand(string.Format(strInsert), this.conn);
-											cmdIIR.Parameters.AddWithValue("@id_obj", rowData.id_object);
+											MySqlCommand cmdUpdate = new MySqlCommand(strUpdate, this.conn);
+											cmdUpdate.Parameters.AddWithValue("@id_obj", rowData.id_object);
 											
-											cmdIIR.ExecuteNonQuery();
+											cmdUpdate.ExecuteNonQuery();
 										}
 									} catch(Exception ex) {
 										this.CloseConnection();

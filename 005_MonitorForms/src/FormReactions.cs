@@ -84,8 +84,7 @@ namespace Monitor.Forms
             this.Text = obj_num + " - " + obj_name + " - " + obj_mess;
             // The time text must match dd.MM.yyyy HH:mm:ss exactly or ParseExact throws; the
             // 19-character text becomes a 14-digit number.
-            DateTime dt = DateTime.ParseExact(_date, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
-            date = dt.ToString("yyyyMMddHHmmss");
+            date = _dt.ToString("yyyyMMddHHmmss");
 
             CheckNotes();
         }
@@ -200,11 +199,9 @@ namespace Monitor.Forms
                         command.Parameters.AddWithValue("@type", textReason.Text);
                         command.Parameters.AddWithValue("@note", textNote.Text);
                         command.Parameters.AddWithValue("@patrol", textPatrol.Text);
-                        MySqlDataAdapter adapter = new MySqlDataAdapter(command);
 
                         command.ExecuteNonQuery();
                         command.Dispose();
-                        adapter.Dispose();
 
                         CloseConnection();
                     }
@@ -219,7 +216,7 @@ namespace Monitor.Forms
 
                         // The task is not awaited, so the form closes without waiting for the
                         // archive update.
-                        var task = Task.Factory.StartNew(() => DatabaseHelper.GetUpdate(sQuery));
+                        Task.Factory.StartNew(() => DatabaseHelper.GetUpdate(sQuery));
                     }
                 }
             }
@@ -240,8 +237,8 @@ namespace Monitor.Forms
             {
                 if (OpenConnection())
                 {
-                    MySqlCommand cmd = new MySqlCommand(String.Format("SELECT id, note_id, id_msg, msg_time, response, num, user, type, note, patrol " +
-                    "FROM notes", new object[] { }), conn);
+                    MySqlCommand cmd = new MySqlCommand("SELECT id, note_id, id_msg, msg_time, response, num, user, type, note, patrol " +
+                    "FROM notes", conn);
 
                     MySqlDataReader reader = cmd.ExecuteReader();
 

@@ -147,9 +147,8 @@ namespace Monitor.Forms.ChildForms {
                         // (MarginBounds.Width / total) reduces to Width * MarginBounds.Width /
                         // iTotalWidth. For example, a 120-wide column with iTotalWidth 600 and
                         // MarginBounds.Width 650 gets floor(130) = 130.
-                        iTmpWidth = (int)(Math.Floor((double)((double)gridCol.Width /
-                                       (double)iTotalWidth * (double)iTotalWidth *
-                                       ((double)e.MarginBounds.Width / (double)iTotalWidth))));
+                        iTmpWidth = (int)Math.Floor((double)gridCol.Width / iTotalWidth * iTotalWidth *
+                                       ((double)e.MarginBounds.Width / iTotalWidth));
 
                         // This is overwritten for every column, so the header row height ends up
                         // as the last column's header text height plus 10.
@@ -199,8 +198,7 @@ namespace Monitor.Forms.ChildForms {
                                               new Font(gridTroubles.Font, FontStyle.Italic),
                                               e.MarginBounds.Width).Width), e.MarginBounds.Top -
                                               e.Graphics.MeasureString("Guard View",
-                                              new Font(new Font(gridTroubles.Font, FontStyle.Italic),
-                                              FontStyle.Italic),
+                                              new Font(gridTroubles.Font, FontStyle.Italic),
                                               e.MarginBounds.Width).Height - 13);
 
                         // Rows start at MarginBounds.Top. The title and date lines sit above it,
@@ -248,11 +246,7 @@ namespace Monitor.Forms.ChildForms {
                     cTop += iCellHeight;
                 }
                 //Using the HasMorePages property we can indicate whether there is more data to print.
-                if (bMorePagesToPrint) {
-                    e.HasMorePages = bMorePagesToPrint;
-                } else {
-                    e.HasMorePages = bMorePagesToPrint;
-                }
+                e.HasMorePages = bMorePagesToPrint;
 
             } catch (Exception exc) {
                 MessageBox.Show(exc.Message, "Error", MessageBoxButtons.OK,
