@@ -19,13 +19,6 @@ namespace Monitor.Forms
     /// </summary>
     public class FormChildAlarmState : Form
     {
-        private const int WM_SYSCOMMAND = 0x0112;
-        private const int SC_MOVE = 0xF010;
-        private const int WM_NCLBUTTONDOWN = 0x00A1;
-        private const int HTCAPTION = 0x0002;
-        private const int WM_MOVING = 0x0216;
-        private const int WM_EXITSIZEMOVE = 0x0232;
-
         private IContainer components = null;
         public string connString;
         private Rectangle cursorClip = Rectangle.Empty;
@@ -102,24 +95,24 @@ namespace Monitor.Forms
         {
             switch (message.Msg)
             {
-                case WM_SYSCOMMAND:
+                case FormChildArchive.WM_SYSCOMMAND:
                     {
                         // The low four bits of the system-command code are used by Windows itself,
                         // so they are masked off before comparing with SC_MOVE. Returning without
                         // calling base.WndProc drops the move request, so the title bar cannot
                         // drag the window while it is locked.
-                        if ((message.WParam.ToInt32() & 0xFFF0) == SC_MOVE && this.disableMove)
+                        if ((message.WParam.ToInt32() & 0xFFF0) == FormChildArchive.SC_MOVE && this.disableMove)
                         {
                             return;
                         }
                         break;
                     }
 
-                case WM_NCLBUTTONDOWN:
+                case FormChildArchive.WM_NCLBUTTONDOWN:
                     {
                         // The clip is computed only when wParam is HTCAPTION. Other values keep the
                         // previous rectangle.
-                        if (message.WParam.ToInt32() == HTCAPTION)
+                        if (message.WParam.ToInt32() == FormChildArchive.HTCAPTION)
                         {
                             Point cursor = Cursor.Position;
                             Rectangle parent = this.Parent.ClientRectangle;
@@ -144,14 +137,14 @@ namespace Monitor.Forms
                 // WM_MOVING arrives repeatedly during a drag, so the clip is applied again on each
                 // one. Before the first qualifying WM_NCLBUTTONDOWN, cursorClip is Empty, and setting
                 // an empty Cursor.Clip leaves the cursor unclipped.
-                case WM_MOVING:
+                case FormChildArchive.WM_MOVING:
                     {
                         Cursor.Clip = cursorClip;
                         break;
                     }
 
                 // The drag is over, so the cursor is set free again.
-                case WM_EXITSIZEMOVE:
+                case FormChildArchive.WM_EXITSIZEMOVE:
                     {
                         Cursor.Clip = Rectangle.Empty;
                         break;

@@ -20,12 +20,12 @@ namespace Monitor.Forms
 {
 	public partial class FormChildArchive : Form
 	{
-		private const int WM_SYSCOMMAND = 0x0112;
-		private const int SC_MOVE = 0xF010;
-		private const int WM_NCLBUTTONDOWN = 0x00A1;
-		private const int HTCAPTION = 0x0002;
-		private const int WM_MOVING = 0x0216;
-		private const int WM_EXITSIZEMOVE = 0x0232;
+		internal const int WM_SYSCOMMAND = 0x0112;
+		internal const int SC_MOVE = 0xF010;
+		internal const int WM_NCLBUTTONDOWN = 0x00A1;
+		internal const int HTCAPTION = 0x0002;
+		internal const int WM_MOVING = 0x0216;
+		internal const int WM_EXITSIZEMOVE = 0x0232;
 		
 		private string currentLanguage = ConfigurationManager.AppSettings["lang"];
 		private System.Drawing.Size minSize;
